@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using MasonryWall.GUI;
-using MasonryWall.AnalyticalModel;
 using MasonryWall.Results;
 using System.Windows.Threading;
 using System.Windows.Forms;

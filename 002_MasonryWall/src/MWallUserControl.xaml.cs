@@ -5,25 +5,10 @@ using System.Windows.Controls;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using MasonryWall.CommonUI;
-using MasonryWall.MWall.DataBinder;
-using MasonryWall.Common.LM.DL;
-using MasonryWall.Common.LM.DataBinder;
 using System.Windows.Media;
-using Raldevik.Licensing;
 using System.Resources;
-using MasonryWall.Common;
 using MasonryWall.MWall;
 using MasonryWall.Results;
-using MasonryWall.MWall.DataBinder.Reporting;
-using MasonryWall.MWall.Iterator;
-using GraphicsDll;
-using MasonryWall.Common.PreferenceManager;
-using MasonryWall.Common.PreferenceManager.Geometry;
-using MasonryWall.Common.PreferenceManager.Loads;
-using MasonryWall.Common.PreferenceManager.Material;
-using MasonryWall.Common.PreferenceManager.SeismicNWind;
-using MasonryWall.Platform.PrintCapabilities;
 #endregion
 namespace MasonryWall
 {
@@ -58,7 +43,7 @@ namespace MasonryWall
         /// <summary>
         /// Each control instance starts with its own new document.
         /// </summary>
-        private MWallDocument m_MWallDocument = new MWallDocument();
+        private MWallDocument m_MWallDocument = MWallDocument.Instance;
         private bool isFirstTime = true;
 
         System.Windows.Forms.Panel DrawingOutputPanel;

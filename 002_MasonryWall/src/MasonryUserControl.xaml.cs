@@ -7,7 +7,6 @@ using System.Windows.Media.Animation;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
-using GraphicsDll;
 using System.Windows.Threading;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms.Integration;
-using MasonryWall.WPFLibrary;
 
 namespace MasonryWall.CustomControl
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Input;
-using MasonryWall.Assistant;
 using Microsoft.VisualBasic;
 
 namespace MasonryWall.MWall

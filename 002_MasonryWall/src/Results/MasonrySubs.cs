@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
-using MasonryWall.BLL;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using System.Windows;
-using GraphicsDll;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3DX;
 
 namespace MasonryWall.Results
 {

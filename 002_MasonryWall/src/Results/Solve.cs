@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
-using MasonryWall.Data;
 using System.Windows;
 using System.Windows.Controls;
-using MasonryWall.Unit;
 
 namespace MasonryWall.Results
 {
@@ -418,11 +416,11 @@ namespace MasonryWall.Results
         {
             if (WType == 1)
             {
-                GlobalData.teldanoSummaryLbl.Content = "MAIN WALL RESULTS:";
+                GlobalData.vseSummaryLbl.Content = "MAIN WALL RESULTS:";
             }
             else
             {
-                GlobalData.teldanoSummaryLbl.Content = "PARAPET WALL RESULTS:";
+                GlobalData.vseSummaryLbl.Content = "PARAPET WALL RESULTS:";
             }
         }
         #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
-using GraphicsDll;
 using System.Drawing;
 
 namespace MasonryWall.Results

@@ -1,5 +1,4 @@
 using MasonryWall.ExceptionHandler;
-using MasonryWall.Methods;
 using MasonryWall.Results;
 using System;
 using System.Drawing;
