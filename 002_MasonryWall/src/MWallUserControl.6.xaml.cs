@@ -230,6 +230,7 @@ namespace MasonryWall
 						file = Path.GetTempPath() + MWallDocument.Instance.ProjectName.Substring(0, len - 4) + ".png";
 					}
 					image.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+					MWallDocument.ImageRTFFile = file;
 					if (PrintDestination == GlobalData.PrintDestination.PRINTER)
 					{
 						// Printing starts only after the image file has been written.

@@ -132,7 +132,7 @@ namespace MasonryWall.GUI
         {
             // Evaluation users cannot save print options; the dialog stays open so they can
             // cancel.
-            if (GlobalData.gbExecutingInEvalTimePeriodAndNotAuthorized == true)
+            if (MWall.MWallDocument.m_bExecutingInEvalTimePeriodAndNotAuthorized == true)
             {
                 MessageBox.Show("Printing is not available during evaluation period!", "MWall", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 return;

@@ -2225,7 +2225,7 @@ namespace MasonryWall.Results
                                 sMaxHorizSpac = "Maximum spacing                             = 1220 mm";
                             }
                             sMinHorizStl2 = "Ref. IBC 2000 2106.5.2/ACI 99 1.13.6.3";
-                            if (GlobalData.fTemp == 0.0007)
+                            if (GlobalData.fTemp == 0.0007f)
                             {
                                 NOTE = "* Minimum horizontal steel reinforcement ratio = 0.0007";
                             }
@@ -2276,7 +2276,7 @@ namespace MasonryWall.Results
                                 sMaxHorizSpac = "Maximum spacing                             = 610 mm";
                             }
                             sMinHorizStl2 = "Ref. IBC 2000 2106.6.1/ACI 99 1.13.7.2";
-                            if (GlobalData.fTemp == 0.0015)
+                            if (GlobalData.fTemp == 0.0015f)
                             {
                                 NOTE = "* Minimum horizontal steel reinforcement ratio = 0.0015";
                             }

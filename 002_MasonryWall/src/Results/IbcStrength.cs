@@ -1583,7 +1583,7 @@ namespace MasonryWall.Results
                 {
                     // Too much steel moves to the next smaller bar, and reaching bar 0 returns 2.
                     // Too little tightens spacing. Running out of spacing restarts once from
-                    // iBarN_1 = UBound(Bar) at maximum spacing; a second run-out returns 2.
+                    // the largest bar (iBarN_1 = Bar.Length) at maximum spacing; a second run-out returns 2.
                     if (fAsFurn_1 > GlobalData.Ast.MaxAst)
                     {
                         iSteelOK_1 = false;
@@ -1603,7 +1603,7 @@ namespace MasonryWall.Results
                             if (!iBeenHereBefore_1)
                             {
                                 iBeenHereBefore_1 = true;
-                                iBarN_1 = Microsoft.VisualBasic.Information.UBound(GlobalData.Bar, 1);
+                                iBarN_1 = GlobalData.Bar.Length;
                                 fBarSpacing_1 = iNum_1 * GlobalData.fCellSpacing;
                             }
                             else
@@ -1619,11 +1619,11 @@ namespace MasonryWall.Results
                 {
                     // When steel is required, the combination needing the most steel governs. When
                     // none is, the largest magnified moment governs instead.
-                    if (GlobalData.Ast.Ast > 0.001)
+                    if (GlobalData.Ast.ReqdAst > 0.001)
                     {
-                        if (fTempAst_1 < GlobalData.Ast.Ast)
+                        if (fTempAst_1 < GlobalData.Ast.ReqdAst)
                         {
-                            fTempAst_1 = GlobalData.Ast.Ast;
+                            fTempAst_1 = GlobalData.Ast.ReqdAst;
                             fTempMmag_1 = Math.Abs(fMmag_1);
                             GlobalData.DesignMom[WType_1 - 1] = fMomU_1;
                             GlobalData.DesignAxial[WType_1 - 1] = Pu_1;
@@ -1635,7 +1635,7 @@ namespace MasonryWall.Results
                     {
                         if (Math.Abs(fMmag_1) > fTempMmag_1)
                         {
-                            fTempAst_1 = GlobalData.Ast.Ast;
+                            fTempAst_1 = GlobalData.Ast.ReqdAst;
                             fTempMmag_1 = Math.Abs(fMmag_1);
                             GlobalData.DesignMom[WType_1 - 1] = fMomU_1;
                             GlobalData.DesignAxial[WType_1 - 1] = Pu_1;

@@ -214,7 +214,7 @@ namespace MasonryWall.Results
                     {
                         // The label is i cell spacings in display units, e.g. 3 * 8 = 24. US units
                         // (UnitsType 1) put a space before the unit string.
-                        GlobalData.sTemp = string.Format(Convert.ToString(i * GlobalData.fCellSpacing * GlobalData.Unit.Inc), "#0");                     
+                        GlobalData.sTemp = string.Format("{0:#0}", i * GlobalData.fCellSpacing * GlobalData.Unit.Inc);                     
                         if (GlobalData.UnitsType == 1)
                         {
                             GlobalData.URSpa[i - 1] = GlobalData.sTemp + " " + GlobalData.Unit.IncStr;
