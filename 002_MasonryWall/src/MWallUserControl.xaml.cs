@@ -41,7 +41,7 @@ namespace MasonryWall
         public csWallGraphics plotwall_obj;       
 
         /// <summary>
-        /// Each control instance starts with its own new document.
+        /// Every control instance works on the one shared document.
         /// </summary>
         private MWallDocument m_MWallDocument = MWallDocument.Instance;
         private bool isFirstTime = true;
