@@ -11,8 +11,8 @@ namespace Microsoft.DirectX.Direct3D
     public enum DeviceType { Hardware = 1, Reference = 2, NullReference = 4 }
     [Flags] public enum CreateFlags { FpuPreserve = 2, SoftwareVertexProcessing = 32 }
     public enum SwapEffect { Discard = 1 }
-    public enum DepthFormat { Unknown = 0, D16 = 80 }
-    public enum PresentInterval { Default = 0, Immediate = -2147483648 }
+    public enum DepthFormat { D16 = 80 }
+    public enum PresentInterval { Immediate = -2147483648 }
     public enum Format { Unknown = 0, A8R8G8B8 = 21 }
     public enum Usage { None = 0 }
     public enum Pool { Default = 0, Managed = 1, Scratch = 3 }
@@ -24,14 +24,14 @@ namespace Microsoft.DirectX.Direct3D
     public enum LockFlags { None = 0 }
     public enum PrimitiveType { LineList = 2, TriangleList = 4 }
     public enum BackBufferType { Mono = 0 }
-    [Flags] public enum SpriteFlags { None = 0, AlphaBlend = 16 }
+    [Flags] public enum SpriteFlags { AlphaBlend = 16 }
     public enum FontWeight { Regular = 400, Heavy = 900 }
     public enum ImageFileFormat { Png = 3 }
     [Flags] public enum DrawTextFormat { Left = 0, Center = 1, Right = 2, Bottom = 8 }
-    public enum CharacterSet { Default = 1 }
-    public enum Precision { Default = 0 }
-    public enum PitchAndFamily { DefaultPitch = 0 }
-    public enum FontQuality { Default = 0 }
+    public enum CharacterSet { }
+    public enum Precision { }
+    public enum PitchAndFamily { }
+    public enum FontQuality { }
     public enum VertexFormats { Transformed = 4, Diffuse = 64 }
 
     public class PresentParameters

@@ -12,14 +12,6 @@ namespace Microsoft.DirectX
     /// <summary>Vertex and image data, held in memory.</summary>
     public class GraphicsStream : MemoryStream
     {
-        public GraphicsStream()
-        {
-        }
-
-        public GraphicsStream(byte[] buffer) : base(buffer)
-        {
-        }
-
         public void Write(Direct3D.CustomVertex.TransformedColored[] vertices)
         {
         }
