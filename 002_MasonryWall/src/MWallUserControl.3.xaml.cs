@@ -805,6 +805,7 @@ namespace MasonryWall
                             MessageBox.Show(GlobalData.msg, "Load Combination Error", MessageBoxButton.OK);
                             ((System.Windows.Controls.TabItem)pr.Items[CurrentTabIndex]).Focus();
                             ((System.Windows.Controls.TabItem)pr.Items[CurrentTabIndex]).IsSelected = true;
+                            return;
                         }
                         else
                         {

@@ -633,13 +633,13 @@ namespace MasonryWall
 		private void DC_optACIWorkingStress_Checked(object sender, RoutedEventArgs e)
 		{
 
+			GlobalData.sDesign = "ACI";
 			if (GlobalData.sUseSTDcombs == "YES")
 			{
 				GlobalData._MWallDocument.STDLOADCOMB("ACI", GlobalData.sUseSTDcombs);
 				GlobalData._MWallDocument.LoadCombinations();
 			}
 
-			GlobalData.sDesign = "ACI";
 			GlobalData.Solved = false;
 			GlobalData.FileEdited = true;
 			// The Mcr option applies only to the IBC strength design, so the working-stress codes
@@ -651,13 +651,13 @@ namespace MasonryWall
 
 		private void DC_optIBCWorkingStress_Checked(object sender, RoutedEventArgs e)
 		{
+			GlobalData.sDesign = "IBC-W";
 			if (GlobalData.sUseSTDcombs == "YES")
 			{
 				GlobalData._MWallDocument.STDLOADCOMB("IBC-W", GlobalData.sUseSTDcombs);
 				GlobalData._MWallDocument.LoadCombinations();
 			}
 
-			GlobalData.sDesign = "IBC-W";
 			GlobalData.Solved = false;
 			GlobalData.FileEdited = true;
 			GlobalData.AxialMcr.IsEnabled = false;
@@ -667,13 +667,13 @@ namespace MasonryWall
 
 		private void DC_optIBCUltimateStrength_Checked(object sender, RoutedEventArgs e)
 		{
+			GlobalData.sDesign = "IBC-S";
 			if (GlobalData.sUseSTDcombs == "YES")
 			{
 				GlobalData._MWallDocument.STDLOADCOMB("IBC-S", GlobalData.sUseSTDcombs);
 				GlobalData._MWallDocument.LoadCombinations();
 			}
 
-			GlobalData.sDesign = "IBC-S";
 			GlobalData.Solved = false;
 			GlobalData.FileEdited = true;
 			GlobalData.AxialMcr.IsEnabled = true;

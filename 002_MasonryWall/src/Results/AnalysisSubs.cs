@@ -447,7 +447,7 @@ namespace MasonryWall.Results
                 case "Category E":
                 case "Category F":
                     // A ratio below 0.0007 only warns; Type N mortar is an error.
-                    if (GlobalData.fMinSteelRatio < 0.0007)
+                    if (GlobalData.fMinSteelRatio < 0.0007f)
                     {
                         msg = "Warning, minimum gross area of steel ratio for\n";
                         msg += "Design Categories D, E and F cannot be less than 0.0007.";
@@ -1103,7 +1103,7 @@ namespace MasonryWall.Results
             double SpotDelta = 0;
             double SpotLoc = 0;
             int i = 0;
-            SpotDelta = (fHt / 10) - 0.0000000000001f;
+            SpotDelta = (fHt / 10d) - 0.0000000000001;
             for (i = 10; i >= 0; i += -1)
             {
                 fAxial[i, 0] = Convert.ToSingle(GlobalData.fWallWeight * (fHt - SpotLoc) * GlobalData.fWallWidth / 12d);
