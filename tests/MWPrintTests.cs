@@ -20,12 +20,13 @@ namespace MWallTests
             print.InsertPageBreak();
             print.InsertPageBreak();
             print.PrintLine("DETAILED RESULTS");
+            print.InsertPageBreak();
 
             string[] header = { "Job", "===" };
             List<List<string>> pages = print.BuildPages(header, 5);
 
             // A break on an empty page starts no page; a full page of 5 lines, header included,
-            // carries on to the next; a break starts a new page once.
+            // carries on to the next; a break starts a new page once, and a last break none.
             Assert.Equal(3, pages.Count);
             Assert.Equal(new[] { "Job", "===", "DESIGN LOADS:", new string('-', 35), "Moment" }, pages[0]);
             Assert.Equal(new[] { "Job", "===", "", new string('-', 78) }, pages[1]);

@@ -74,25 +74,28 @@ namespace MasonryWall.Results
 
         #region Pages
         /// <summary>
-        /// Splits the report into pages of iPageLength lines, header included. A page break starts
-        /// a new page unless the current one holds nothing but the header.
+        /// Splits the report into pages of iPageLength lines, header included. After a page break
+        /// the next line starts a new page, unless the current one holds nothing but the header.
         /// </summary>
         public List<List<string>> BuildPages(string[] sHeader, int iPageLength)
         {
             List<List<string>> pages = new List<List<string>>();
             List<string> page = null;
+            bool bBreak = false;
             foreach (string sLine in m_Lines)
             {
-                bool bBreak = sLine == sFormFeed;
-                if (page == null || page.Count >= iPageLength || (bBreak && page.Count > sHeader.Length))
+                if (sLine == sFormFeed)
+                {
+                    bBreak = page != null && page.Count > sHeader.Length;
+                    continue;
+                }
+                if (page == null || page.Count >= iPageLength || bBreak)
                 {
                     page = new List<string>(sHeader);
                     pages.Add(page);
+                    bBreak = false;
                 }
-                if (!bBreak)
-                {
-                    page.Add(sLine);
-                }
+                page.Add(sLine);
             }
             return pages;
         }
@@ -231,7 +234,13 @@ namespace MasonryWall.Results
                     if (!string.IsNullOrEmpty(sText) && !string.IsNullOrEmpty(GlobalData.Reslt1[iRow, iCol]))
                     {
                         sText = sText.Replace('|', ' ');
-                        PrintLine(sText + Microsoft.VisualBasic.Strings.Space(MWallDocument.Instance.EmptySpace(44, sText.Length)) + "= " + GlobalData.Reslt1[iRow, iCol].Trim() + " " + Convert.ToString(GlobalData.Reslt1Text[iRow, 2 * iCol + 1]).Trim());
+                        // As in the summary grid: an unset unit reads as empty, and the unit is
+                        // added only when the value does not already hold it.
+                        string sValue = GlobalData.Reslt1[iRow, iCol].Trim();
+                        string sUnit = (GlobalData.Reslt1Text[iRow, 2 * iCol + 1] ?? "").Trim();
+                        if (!sValue.Contains(sUnit))
+                            sValue += " " + sUnit;
+                        PrintLine(sText + Microsoft.VisualBasic.Strings.Space(MWallDocument.Instance.EmptySpace(44, sText.Length)) + "= " + sValue);
                     }
                 }
             }
