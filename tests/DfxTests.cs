@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using EvnoDor;
 using Xunit;
 
@@ -49,6 +52,34 @@ namespace MWallTests
             Assert.Equal("0|LINE|8|0|5|0|10|98.00|20|30.00|11|98.00|21|370.00"
                 + "|0|TEXT|8|1|10|200.00|20|200.00|40|10.00|1|Wall|50|0.00", Entities(lines));
             Assert.Equal(new[] { "0", "ENDSEC", "0", "EOF" }, lines.Skip(lines.Length - 4));
+        }
+
+        [Fact]
+        public void CoordinatesKeepAPointUnderACommaCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            string[] lines;
+            try
+            {
+                lines = Draw(dfx =>
+                {
+                    dfx.pline(2, 0, 2, 10);
+                    dfx.gtext(5, 5, "Wall", 0, 0, 1, 1);
+                });
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal("0|LINE|8|0|5|0|10|98.00|20|30.00|11|98.00|21|370.00"
+                + "|0|TEXT|8|1|10|200.00|20|200.00|40|10.00|1|Wall|50|0.00", Entities(lines));
+        }
+
+        [Fact]
+        public void AxesOverAllZeroDataEnd()
+        {
+            Assert.True(Task.Run(() => Draw(dfx => dfx.axes(0, 0, 10, 0))).Wait(5000));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using Microsoft.DirectX.Direct3D;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
+using System.Globalization;
 
 namespace EvnoDor
 {
@@ -385,7 +386,7 @@ namespace EvnoDor
 
             // TEXT record: 10/20 insertion point, 40 height, 1 the string, 50 rotation angle. Text
             // always goes on layer "1".
-            writeDFX(string.Format("0\nTEXT\n8\n1\n10\n{0:f}\n20\n{1:f}\n40\n{2:f}\n1\n{3}\n50\n{4:f}\n",
+            writeDFX(string.Format(CultureInfo.InvariantCulture, "0\nTEXT\n8\n1\n10\n{0:f}\n20\n{1:f}\n40\n{2:f}\n1\n{3}\n50\n{4:f}\n",
                 x1, y1, textsize, str, angle));
             // The angle applies to one string only and is reset, so each rotated label must set it
             // again.
@@ -442,6 +443,9 @@ namespace EvnoDor
             // of 2, with ticks at 0, 2, 4, 6, 8 and then −2.
             zzz = Math.Max(Math.Abs(y_max), Math.Abs(y_min));
             height = (zzz) / line;
+            // All-zero data give no step, so there are no ticks to place.
+            if (height == 0)
+                return;
 
             zzz = 0.0;
 
@@ -454,6 +458,7 @@ namespace EvnoDor
                     buf = String.Format("{0,-6:f4}", zzz);
                 else
                     buf = String.Format("{0,-6:f1}", zzz);
+                gtext(x_max + .01 * x_max, zzz, buf, 0, 0, 1, 1);
             }
 
 
@@ -466,7 +471,7 @@ namespace EvnoDor
                     buf = String.Format("{0,-6:f4}", zzz);
                 else
                     buf = string.Format("{0,-6:f1}", zzz);
-
+                gtext(x_max + .01 * x_max, zzz, buf, 0, 0, 1, 1);
             }
         }
 
@@ -509,14 +514,14 @@ namespace EvnoDor
             {
                 // DXF group codes: 0 entity type, 8 layer, 5 handle, 10/20 start X/Y, 11/21 end
                 // X/Y. Any line type other than 0 or 100 goes on layer "2".
-                writeDFX(string.Format("0\nLINE\n8\n2\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
+                writeDFX(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n2\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
                    x1, y1, x2, y2));
 
             }
             else
             {
                 // Line types 0 and 100 go on layer "0".
-                writeDFX(string.Format("0\nLINE\n8\n0\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
+                writeDFX(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n0\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
                       x1, y1, x2, y2));
             }
             return (g_ERROR = true);
@@ -543,13 +548,13 @@ namespace EvnoDor
         {
             if (line_type != 0 && line_type != 100)
             {
-                writeDFX(string.Format("0\nLINE\n8\n2\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
+                writeDFX(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n2\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
                 x1, y1, x2, y2));
             }
             else
             {
 
-                writeDFX(string.Format("0\nLINE\n8\n0\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
+                writeDFX(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n0\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
                     x1, y1, x2, y2));
             }
             return (g_ERROR = true);

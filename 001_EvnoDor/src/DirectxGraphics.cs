@@ -35,7 +35,7 @@ namespace EvnoDor
         const int TOP_LEFT = 7;
 
         private IntPtr g_Handle;
-        private Panel mainPanel;
+        private Control mainPanel;
         private bool g_ERROR;
         private VertexBuffer g_VertexBuffer;
         private VertexBuffer g_VertexBuffer1;
@@ -244,8 +244,9 @@ namespace EvnoDor
         }
 
         /// <summary>
-        /// Creates a hardware device for a form with no fallback. Its buffers use Pool.Default,
-        /// unlike the Managed pool used by the handle overload.
+        /// Creates a hardware device for a form with no fallback. Like the handle overload, it
+        /// asks for a depth buffer and keeps its buffers in the Managed pool, so that BeginDraw's
+        /// Reset and depth clear succeed.
         /// </summary>
         public override bool InitGraphics(Form wnd, string argFontFaceName, int argFontWidth, bool argIsBold)
         {
@@ -255,24 +256,24 @@ namespace EvnoDor
                 this.Fontwidth = argFontWidth;
                 this.IsBold = argIsBold;
 
-                // Control.FromHandle returns the form itself here, so the Panel cast succeeds only
-                // if the form is a Panel.
-                this.mainPanel = (Panel)Control.FromHandle(wnd.Handle);
+                this.mainPanel = wnd;
                 g_PresentParam = new PresentParameters();
                 g_Handle = wnd.Handle;
                 g_PresentParam.Windowed = true;
                 g_PresentParam.BackBufferFormat = Format.Unknown;
                 g_PresentParam.SwapEffect = SwapEffect.Discard;
+                g_PresentParam.EnableAutoDepthStencil = true;
+                g_PresentParam.AutoDepthStencilFormat = DepthFormat.D16;
                 g_PresentParam.BackBufferCount = 1;
                 g_PresentParam.PresentationInterval = Microsoft.DirectX.Direct3D.PresentInterval.Immediate;
                 this.g_Device = new Device(0, DeviceType.Hardware, wnd, CreateFlags.SoftwareVertexProcessing | CreateFlags.FpuPreserve, new PresentParameters[] { this.g_PresentParam });
                 g_VertexBuffer = new VertexBuffer(typeof(Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored)
                         , 2, this.g_Device, Usage.None, Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored.Format,
-                        Pool.Default);
+                        Pool.Managed);
 
                 g_VertexBuffer1 = new VertexBuffer(typeof(Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored)
                         , 3, this.g_Device, Usage.None, Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored.Format,
-                        Pool.Default);
+                        Pool.Managed);
                 verts = new Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored[2];
             }
             catch (Microsoft.DirectX.DirectXException)
@@ -389,7 +390,7 @@ namespace EvnoDor
                 else if (Wpix > 0)
                 {
                     xscale = yscale = (hrange / Wpix) * 0.85F;
-                    xsc = yscale = (hrange / Wpix);
+                    xsc = ysc = (hrange / Wpix);
                 }
             }
             else
@@ -753,6 +754,9 @@ namespace EvnoDor
             num_y = 4;
             y = Math.Max(Math.Abs(y_max), Math.Abs(y_min));
             ydelta = y / num_y;
+            // All-zero data give no step, so there are no ticks to place.
+            if (ydelta == 0)
+                return;
             y = 0;
             // The ydelta/10 slack keeps the last tick despite rounding. Example: y_max=1000,
             // y_min=-200 gives ydelta=250 and ticks 0, 250, …, 1000, with none below 0 because
@@ -980,6 +984,7 @@ namespace EvnoDor
                 aspect = (temp1 / temp2);
 
             System.Drawing.Font font = new System.Drawing.Font("w8h14bt'modern'", 11.0f);
+            font.Dispose();
 
             this.g_Device.Clear(ClearFlags.Target, System.Drawing.Color.White, 1.0f, 0);
 
@@ -1003,6 +1008,7 @@ namespace EvnoDor
         public Surface getSurface()
         {
             Surface offscreenSurface = g_Device.CreateOffscreenPlainSurface(mainPanel.Width - 5, mainPanel.Height - 5, Format.A8R8G8B8, Pool.Scratch);
+            offscreenSurface.Dispose();
             Surface s = g_Device.GetBackBuffer(0, 0, BackBufferType.Mono);
             return s;
         }
@@ -1033,9 +1039,12 @@ namespace EvnoDor
                 double yy;
                 double xarc1 = x1 + rad * Math.Cos(begang);
                 double yarc1 = y1 + rad * Math.Sin(begang);
-                // A zero sweep that also ends at angle 0 becomes a full circle.
+                // A zero sweep that also ends at angle 0 becomes a full circle, stepped as one.
                 if (Math.Abs(incang) < 1E-4)
+                {
                     incang = 2.0 * Math.PI;
+                    dtheta = incang * 2 * Math.PI / 100 * 2;
+                }
                 while (begang < incang)
                 {
                     double angle;
@@ -1085,7 +1094,7 @@ namespace EvnoDor
                 vertexes3[0].Position = new Vector4(x23, mainPanel.Height - y23, 0.0f, 1.0f);
                 vertexes3[0].Color = System.Drawing.Color.FromArgb(alpha, col1, col2, col3).ToArgb();
                 g_Device.VertexFormat = Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored.Format;
-                g_Device.DrawUserPrimitives(PrimitiveType.TriangleList, 3, vertexes3);
+                g_Device.DrawUserPrimitives(PrimitiveType.TriangleList, 1, vertexes3);
             }
             catch (System.Exception)
             {
@@ -1174,7 +1183,7 @@ namespace EvnoDor
                 g_VertexBuffer1.Unlock();
                 g_Device.SetStreamSource(0, g_VertexBuffer1, 0);
                 g_Device.VertexFormat = Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored.Format;
-                g_Device.DrawUserPrimitives(PrimitiveType.TriangleList, 3, vertexes2);
+                g_Device.DrawUserPrimitives(PrimitiveType.TriangleList, 1, vertexes2);
             }
 
             catch (System.Exception)
@@ -1183,7 +1192,7 @@ namespace EvnoDor
             }
 
 
-            return this.g_ERROR = false;
+            return this.g_ERROR = true;
         }
     }
 }

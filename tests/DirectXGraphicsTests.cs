@@ -1,0 +1,29 @@
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using EvnoDor;
+using Xunit;
+
+namespace MWallTests
+{
+    public class DirectXGraphicsTests
+    {
+        [Fact]
+        public void FormOverloadCreatesTheDeviceForTheForm()
+        {
+            using (Form form = new Form())
+            {
+                DirectXGraphics graphics = new DirectXGraphics();
+                Assert.True(graphics.InitGraphics(form, "Arial", 15, true));
+                Assert.NotNull(graphics.g_Device);
+                graphics.ReleaseGraphics();
+            }
+        }
+
+        [Fact]
+        public void ArcWithZeroSweepFromAngleZeroEnds()
+        {
+            DirectXGraphics graphics = new DirectXGraphics();
+            Assert.True(Task.Run(() => graphics.ARC(100, 100, 0, 0, 15, 255, 0, 0, 0)).Wait(5000));
+        }
+    }
+}
