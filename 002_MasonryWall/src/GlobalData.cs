@@ -418,8 +418,8 @@ namespace MasonryWall
         private static extern bool WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFileName);
 
         /// <summary>
-        /// Reads a key and converts it to an unsigned number. A missing key or file returns the
-        /// default "", and Convert.ToUInt32 then throws FormatException, as it does for any
+        /// Reads a key and converts it to an unsigned number. A missing key or file copies nothing
+        /// and is handled as a file not found; Convert.ToUInt32 throws FormatException for any
         /// non-numeric value.
         /// </summary>
         public static uint GetIni(string FileName, string Section, string Keyword)
@@ -428,17 +428,19 @@ namespace MasonryWall
             StringBuilder temp = new StringBuilder(255);
             try
             {
-                // The return value, which is the number of characters copied, is ignored.
-                GetPrivateProfileString(Section, Keyword, "", temp, 255, FileName);
+                // The native read raises nothing for a missing file or key; it copies no
+                // characters, which takes the not-found path below.
+                if (GetPrivateProfileString(Section, Keyword, "", temp, 255, FileName) == 0)
+                    throw new FileNotFoundException(FileName);
             }
             catch (FileNotFoundException)
             {
 
                 System.Windows.Forms.MessageBox.Show("File: " + FileName.ToString() + "file not found");
 
-                // The special case matches only the exact string "QuickWall.ini", with no path. It
-                // returns 1, which is the English constant.
-                if (FileName == "QuickWall.ini")
+                // The special case matches the file QuickWall.ini in any folder. It returns 1,
+                // which is the English constant.
+                if (Path.GetFileName(FileName) == "QuickWall.ini")
                 {
                     System.Windows.Forms.MessageBox.Show("Quick wall will load default Unit 'English'");
                     return 1;

@@ -18,6 +18,7 @@ namespace MasonryWall
     {
         private void LoadInputFile(string FilePath)
         {
+            StreamReader fileStream = null;
 
             try
             {
@@ -25,10 +26,10 @@ namespace MasonryWall
                 // The file is plain text with one value per line, read strictly in order. Every
                 // read here must match the write order in File_Save exactly. Adding, removing or
                 // swapping a field in one place shifts every later value in the other.
-                StreamReader fileStream = File.OpenText(FilePath);
+                fileStream = File.OpenText(FilePath);
 
                 // Panel updates stay off while fields are filled one by one, and are turned back
-                // on only after UpdateFields.
+                // on after UpdateFields, or in the finally block when the load fails.
                 GlobalData.bUpdateRPanel = false;
 
                 GlobalData.DefaultUnitsType = Convert.ToInt32(ReplaceInvalidData(fileStream.ReadLine()));
@@ -215,6 +216,11 @@ namespace MasonryWall
                     // the parapet importance factor. It is used for cboParapetIp, and S1 falls
                     // back to "< 0.75 g".
                     GlobalData.cboParapetIp.Text = GlobalData.sTemp;
+                    // These files have no P4 and reinforcement lines, so both load as blank lines
+                    // do in the version 5 layout.
+                    GlobalData.bP4Mcr = false;
+                    GlobalData.bReinfWall = true;
+                    DC_optReinforcedWall.IsChecked = true;
 
 
                     for (int i = 0; i <= 1; i++)
@@ -361,6 +367,7 @@ namespace MasonryWall
                 cboRebarDesign.Items.Clear();
                 GlobalData.bSkipComboClick = false;
 
+                ST_optPartiallyFixedAtBase.Checked -= new RoutedEventHandler(ST_optPartiallyFixedAtBase_Checked);
                 ST_optPartiallyFixedAtBase.Checked += new RoutedEventHandler(ST_optPartiallyFixedAtBase_Checked);
 
                 GlobalData.IsValidDataForGraphics = true;
@@ -396,6 +403,13 @@ namespace MasonryWall
 
                     GlobalData._ExceptionHandler.Message(ex, true);
                 }
+            }
+            finally
+            {
+                // A file that fails part way is still closed, and panel updates come back on.
+                if (fileStream != null)
+                    fileStream.Close();
+                GlobalData.bUpdateRPanel = true;
             }
         }
 

@@ -574,10 +574,11 @@ namespace MasonryWall
 
                
             }
-            catch
+            catch (Exception ex)
             {
+                print_diagram = false;
                 (sender as Button).IsEnabled = true;
-               
+                GlobalData._ExceptionHandler.Message(ex, true);
             }
 
         }

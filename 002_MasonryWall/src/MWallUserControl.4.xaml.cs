@@ -410,6 +410,10 @@ namespace MasonryWall
 			// type is checked.
 			GlobalData.optSpanType[0].IsChecked = !GlobalData.bCantileverWall;
 			GlobalData.optSpanType[1].IsChecked = GlobalData.bCantileverWall;
+			// The percent box is refilled from iPercentFixed before the support option is checked,
+			// so the partly fixed handler reads the loaded value, and the value shows even while
+			// the box is disabled.
+			GlobalData.dbPercentFixed.Text = Convert.ToString(GlobalData.iPercentFixed);
 			switch (GlobalData.sSupportType)
 			{
 				case "Pinned":
@@ -432,9 +436,11 @@ namespace MasonryWall
 				GlobalData.optPartiallyFixed.IsChecked = false;
 				GlobalData.optPartiallyFixed.IsEnabled = false;
 			}
-			// The percent box is refilled from iPercentFixed before its enabled state is chosen,
-			// so a loaded value shows even while the box is disabled.
-			GlobalData.dbPercentFixed.Text = Convert.ToString(GlobalData.iPercentFixed);
+			else
+			{
+				GlobalData.optPinned.IsEnabled = true;
+				GlobalData.optPartiallyFixed.IsEnabled = true;
+			}
 			// Only a partly fixed base lets the user type a percentage; pinned and fixed use the
 			// set values 0 and 100.
 			if (GlobalData.optPartiallyFixed.IsChecked == true && GlobalData.optPartiallyFixed.IsChecked == true)

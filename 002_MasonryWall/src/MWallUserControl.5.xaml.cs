@@ -337,8 +337,9 @@ namespace MasonryWall
                 }
 
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                GlobalData._ExceptionHandler.Message(ex, true);
             }
         }
         #endregion
@@ -692,6 +693,10 @@ namespace MasonryWall
             {
                 PaintGraphics();
             }
+            catch (System.FormatException)
+            {
+                // A dimension box that is empty or half typed has nothing to draw yet.
+            }
             catch (System.Exception)
             {
                 throw;
@@ -719,7 +724,9 @@ namespace MasonryWall
         {
             try
             {
-                // The page handler is attached on every call to StartPrint.
+                // The page handler is removed and attached again on every call, so it runs once per
+                // page.
+                printDoc.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(printDoc_PrintPage);
                 printDoc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(printDoc_PrintPage);
                 System.Windows.Forms.PrintDialog prntDlg = new System.Windows.Forms.PrintDialog();
                 prntDlg.AllowSomePages = true;

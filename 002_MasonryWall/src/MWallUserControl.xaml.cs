@@ -88,8 +88,8 @@ namespace MasonryWall
         /// </summary>
         public MWallUserControl()
         {
-            // Any exception thrown while building the control is swallowed here, so the control
-            // can still be created with some or all of its panel fields unset.
+            // Any exception thrown while building the control is reported here; the control is
+            // still created, with some or all of its panel fields unset.
             try
 
 
@@ -104,8 +104,9 @@ namespace MasonryWall
                 print_diagram = false;
                 print_PvsMDiagram =false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MasonryWall.ExceptionHandler.ExceptionHandler.Instance.Message(ex, true);
             }
         }
         /// <summary>

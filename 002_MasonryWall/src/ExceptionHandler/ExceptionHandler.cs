@@ -75,11 +75,11 @@ namespace MasonryWall.ExceptionHandler
             }
             if (_ErrorLog != null)
             {
-                // Disposing clears the shared log reference, so a later Message call with WriteLog
-                // true needs a new instance; Instance only rebuilds the handler when
-                // _ExceptionHandler is null.
+                // Disposing clears the shared log reference here and in ErrorLog, so a later
+                // Instance builds a new handler with a new log.
                 _ErrorLog.Dispose();
                 _ErrorLog = null;
+                ErrorLog.SetInstance = null;
             }
             
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -27,8 +28,8 @@ namespace MasonryWall.GUI
 
             txtsidbUserFa.Text = GlobalData.UserFa.ToString();
             // Reparsing the text shows the stored value with exactly two decimals, matching the
-            // two-digit limit applied while typing.
-            txtsidbUserFa.Text = String.Format("{0:0.00}", Convert.ToDouble(txtsidbUserFa.Text));
+            // two-digit limit applied while typing, and with the dot that the key filter accepts.
+            txtsidbUserFa.Text = String.Format(CultureInfo.InvariantCulture, "{0:0.00}", Convert.ToDouble(txtsidbUserFa.Text));
             // Pasting is cancelled because the key filter below only sees keystrokes and would not
             // check pasted text.
             DataObject.AddPastingHandler(txtsidbUserFa, NoPaste);
@@ -109,7 +110,7 @@ namespace MasonryWall.GUI
                 {
                     if (iDecimal != 0)
                     {
-                        if (isDotKeyOnly && txtsidbUserFa.Text.IndexOf(".") != -1 && txtsidbUserFa.SelectionLength == 0)
+                        if (isDotKeyOnly && txtsidbUserFa.Text.IndexOf(".") != -1 && !txtsidbUserFa.SelectedText.Contains("."))
                         {
                             e.Handled = true;
                             return;
@@ -183,9 +184,11 @@ namespace MasonryWall.GUI
         }
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            // The text is parsed as typed, so an empty box or a lone "." makes Convert.ToSingle
-            // throw here.
-            GlobalData.UserFa = Convert.ToSingle(txtsidbUserFa.Text);
+            // An empty box or a lone "." is not a number, so the dialog stays open.
+            float fUserFa;
+            if (!float.TryParse(txtsidbUserFa.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out fUserFa))
+                return;
+            GlobalData.UserFa = fUserFa;
             this.Close();
         }
         private void btnCancel_Click(object sender, RoutedEventArgs e)

@@ -346,6 +346,7 @@ namespace MasonryWall.Results
       fTempShr = -0.01f;
 
       WallProperties();
+      S = 2 * Ig_1 / t_1;
 
       for (j = 1; j <= 5; j++)
       {
@@ -392,6 +393,7 @@ namespace MasonryWall.Results
               }
 
               WallProperties();
+              S = 2 * Ig_1 / t_1;
             
               LMDiagram(ref MLMDiag, ref PLMDiag, ref fTempMall, PsAll, FsAll, FbAll, fTempFaAll_0, t_1, fDepthToStl, bw_1, bf_1, Ae_1, S, iBarN, fBarSpacing_1);
 
@@ -443,6 +445,7 @@ namespace MasonryWall.Results
               }
 
               WallProperties();
+              S = 2 * Ig_1 / t_1;
               
               LMDiagram(ref MLMDiag, ref PLMDiag, ref fTempMall, PsAll, FsAll, FbAll, fTempFaAll_0, t_1, fDepthToStl, bw_1, bf_1, Ae_1, S, iBarN, fBarSpacing_1);
 
@@ -1005,7 +1008,7 @@ namespace MasonryWall.Results
       Reslt1[7, 1] = GlobalData._MWallDocument.Format3(Math.Abs(GlobalData.DesignShr[WType - 1]) * GlobalData.Unit.Lbf, GlobalData.Unit.LbfFmt);
       Reslt1Text[7, 2] = "Design Shear,|Vs";
       Reslt1Text[7, 3] = GlobalData.Unit.LbfStr;
-      Reslt1[8, 0] = GlobalData._MWallDocument.Format3(GlobalData.fTemp * GlobalData.Wall.Fv * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
+      Reslt1[8, 0] = GlobalData._MWallDocument.Format3((GlobalData.iShrLoadComb[WType - 1] == 1 ? 1 : GlobalData.fStressIncr) * GlobalData.Wall.Fv * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
       Reslt1Text[8, 0] = "Adj. Fv =  " + GlobalData.sDesignFvStr + " * Fv";
       Reslt1Text[8, 1] = GlobalData.Unit.PsiStr;
       Reslt1[8, 1] = sFsName;

@@ -853,13 +853,13 @@ namespace MasonryWall.Results
                 }
 
                 // Fluid pressure grows linearly downward from fX2. The resultant above the point
-                // is fEFP·width·(fX2 - SpotLoc)²/2/12; for example fEFP 30, width 12, fX2 4 at
-                // SpotLoc 0 gives 30·12·16/2/12 = 240.
+                // is fEFP·width·(fX2 - Lowl - SpotLoc)²/2/12; for example fEFP 30, width 12, fX2 4
+                // at SpotLoc 0 of the wall gives 30·12·16/2/12 = 240.
                 if (GlobalData.fX2 > 0)
                 {
                     if (Lowl + SpotLoc <= GlobalData.fX2)
                     {
-                        Amt = Convert.ToSingle(GlobalData.fX2 - SpotLoc);
+                        Amt = Convert.ToSingle(GlobalData.fX2 - Lowl - SpotLoc);
                         fEFP = GlobalData.fEFP * GlobalData.fWallWidth * Amt * Amt / 2 / 12;
                     }
                     else
@@ -1517,15 +1517,19 @@ namespace MasonryWall.Results
             float LLTheta = 0;
             float SLTheta = 0;
             float WLTheta = 0;
-            float[] Mom = new float[41];            
+            float fHt;
+            // One point per moment point: 41 for the wall, 11 for the parapet.
+            float[] Mom = new float[Information.UBound(fMom, 1) + 1];
 
             if (WType == 1)
             {
                 t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
+                fHt = GlobalData.fWallHt;
             }
             else
             {
                 t = GlobalData.fParapetThick - GlobalData.fFudgeFactor;
+                fHt = GlobalData.fParapetHt;
             }
             b = GlobalData.fWallWidth;
             // Gross inertia of the actual section (nominal minus fFudgeFactor). Example: width 12
@@ -1560,25 +1564,25 @@ namespace MasonryWall.Results
             {
                 Mom[i] = fMom[i, 0] + fMom[i, 2];
             }
-            DeflectAtX(ref DLDelta, Mom, DLTheta, I);
+            DeflectAtX(ref DLDelta, Mom, DLTheta, I, fHt);
 
             for (i = 0; i <= Information.UBound(fMom, 1); i++)
             {
                 Mom[i] = fMom[i, 1] + fMom[i, 3] + fMom[i, 4];
             }
-            DeflectAtX(ref LLDelta, Mom, LLTheta, I);
+            DeflectAtX(ref LLDelta, Mom, LLTheta, I, fHt);
 
             for (i = 0; i <= Information.UBound(fMom, 1); i++)
             {
                 Mom[i] = fMom[i, 5];
             }
-            DeflectAtX(ref SLDelta, Mom, SLTheta, I);
+            DeflectAtX(ref SLDelta, Mom, SLTheta, I, fHt);
 
             for (i = 0; i <= Information.UBound(fMom, 1); i++)
             {
                 Mom[i] = fMom[i, 6];
             }
-            DeflectAtX(ref WLDelta, Mom, WLTheta, I);
+            DeflectAtX(ref WLDelta, Mom, WLTheta, I, fHt);
 
             Mom = null;
         }
@@ -1887,7 +1891,7 @@ namespace MasonryWall.Results
         /// its length. Deflection at distance x is 12·Theta·x minus 1728 times the moment of the
         /// accumulated area about x.
         /// </summary>
-        private void DeflectAtX(ref float[] Delta, float[] Mom, float Theta, float Ig)
+        private void DeflectAtX(ref float[] Delta, float[] Mom, float Theta, float Ig, float fHt)
         {
             int i = 0;
             float LineDist = 0;
@@ -1902,8 +1906,8 @@ namespace MasonryWall.Results
             int MomLoc = 0;
 
             MomLoc = Information.UBound(Mom, 1);
-            // Points are spaced fWallHt divided by the upper bound of Mom.
-            LineDist = GlobalData.fWallHt / MomLoc;
+            // Points are spaced the wall or parapet height fHt divided by the upper bound of Mom.
+            LineDist = fHt / MomLoc;
             ActualDist = 0;
             sumAREA = 0;
             SigMXA = 0;

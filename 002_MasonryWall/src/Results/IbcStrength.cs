@@ -640,7 +640,7 @@ namespace MasonryWall.Results
                             }
                         }
                     }
-                    while (!iDeflOK_2);
+                    while (!iDeflOK_2 || !iShrOK_2);
 
                     if (iExitCode > 0)
                         break;
@@ -1010,7 +1010,7 @@ namespace MasonryWall.Results
                         fAxialWall = CalcWallWt(6, GlobalData.fWallWeight, GlobalData.fTemp);
 
                         fTempMom = GlobalData.LCMom[10, iLT, WType - 1];
-                        PDeltaCantilever(ref fMs, ref Temp_Ds, ref fTempMom, fAxialTop, fAxialWall, fDeltaTop, fDeltaMid, LCMcr[iLT], GlobalData.LCIg, LCIcr[iLT], WType);
+                        PDeltaCantilever(ref fMs, ref Temp_Ds, ref fTempMom, fAxialTop, fAxialWall, fDeltaTop, fDeltaMid, SDt, GlobalData.LCIg, IcrS, WType);
 
                         // Cantilever rows: row 0 holds the top moment with the top deflections.
                         // Rows 1 and 2 both hold the magnified base moment with zero deflection.
@@ -1557,15 +1557,18 @@ namespace MasonryWall.Results
 
                 CrackMomInertia(ref Icr_1, Ase_1, bw_1, bf_1, fDepthToStl_1, fAsFurn_1, Pu_1, WType_1);
 
+                // The P-delta routines turn the moment they are given into its magnitude, so they
+                // get a copy and fMomU_1 keeps its sign.
+                float fMomPDelta = fMomU_1;
                 if (GlobalData.bCantileverWall || WType_1 == 2)
                 {
                     // only bearing wall and parapet are cantilever wall
-                    PDeltaCantilever(ref fMmag_1, ref fDmag_1, ref fMomU_1, fAxialTop_1, fAxialWall_1, fDeltaTop_1, fDeltaMid_1, Mcr_1, Ig_1, Icr_1, WType_1);
+                    PDeltaCantilever(ref fMmag_1, ref fDmag_1, ref fMomPDelta, fAxialTop_1, fAxialWall_1, fDeltaTop_1, fDeltaMid_1, Mcr_1, Ig_1, Icr_1, WType_1);
                 }
                 else
                 {
                     fDelta_1 = GlobalData.LCDeltaU[iSpot_1, j_1, WType_1 - 1];
-                    PDeltaWall(ref fMmag_1, ref fDmag_1, ref fMomU_1, Pu_1, ref fDelta_1, iSpot_1, Mcr_1, Ig_1, Icr_1);
+                    PDeltaWall(ref fMmag_1, ref fDmag_1, ref fMomPDelta, Pu_1, ref fDelta_1, iSpot_1, Mcr_1, Ig_1, Icr_1);
                 }
 
                 // find the magnifed moments

@@ -296,10 +296,9 @@ namespace MasonryWall.Results
                 {
                     dDepth = GlobalData.fParapetThick - GlobalData.fFudgeFactor;
                 }
-                // The depth here is the thickness less the fudge factor twice: once in dDepth and
-                // once more here. Example: thickness 7.625 and fudge 0.375 give 6.875, times wall
-                // width times the ratio.
-                Ast.MinAst = Convert.ToSingle(GlobalData.fMinSteelRatio * GlobalData.fWallWidth * (dDepth - GlobalData.fFudgeFactor));
+                // The depth is the actual thickness, the nominal less the fudge factor. Example:
+                // thickness 7.625 and fudge 0.375 give 7.25, times wall width times the ratio.
+                Ast.MinAst = Convert.ToSingle(GlobalData.fMinSteelRatio * GlobalData.fWallWidth * dDepth);
                 double check_a = 0;
                 double Da;
                 Ast.ReqdAst = Ast.MinAst;
@@ -351,8 +350,9 @@ namespace MasonryWall.Results
                     }
                 }
                 // check_a holds the capacity from the start of the last pass, before that pass's
-                // step. If the demand is still above it, the area is set to the 99 marker.
-                if (check_a < a)
+                // step. If the demand is still above it by more than the loop's tolerance, the
+                // area is set to the 99 marker.
+                if (check_a + 0.0001 < a)
                 {
                     Ast.ReqdAst = 99;
                 }

@@ -384,12 +384,14 @@ namespace MasonryWall.Results
                         }
                     }
                 }
-                // Ft is derived again for the final design combination, because the loop leaves
-                // fttyp scaled for whichever combination it checked last.
+                // Ft and Fb are derived again for the final design combination, because the loop
+                // leaves fttyp and URFbAll scaled for whichever combination it checked last.
                 fttyp = MasonrySubs.Instance.FtAllowable(i, iMaxNumGroutSpa);
+                URFbAll[WType - 1] = GlobalData.Wall.fb;
                 if (GlobalData.iDesignLoadComb[WType - 1] > 1)
                 {
                     fttyp = GlobalData.fStressIncr * fttyp;
+                    URFbAll[WType - 1] = GlobalData.Wall.fb * GlobalData.fStressIncr;
                 }
                 // Checks are ranked: tension, then combined stress, then shear. Only the first
                 // failure is reported. The buckling check below overrides any of them.

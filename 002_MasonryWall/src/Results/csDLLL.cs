@@ -30,11 +30,15 @@ namespace MasonryWall.Results
                 gridViewForces.Rows.Clear();
                 gridViewForces.Columns.Clear();
 
-                // Handlers are added on every call and never removed, so repeated calls attach the
-                // same handler again each time.
+                // Each handler is removed before it is added, so repeated calls on the reused grid
+                // attach it once.
+                gridViewForces.SelectionChanged -= gridView_SelectionChanged;
                 gridViewForces.SelectionChanged += gridView_SelectionChanged;
+                gridViewForces.CellPainting -= gridView_CellPainting;
                 gridViewForces.CellPainting += gridView_CellPainting;
+                gridViewForces.Scroll -= gridViewForces_Scroll;
                 gridViewForces.Scroll += gridViewForces_Scroll;
+                gridViewForces.MouseDown -= gridViewForces_MouseDown;
                 gridViewForces.MouseDown += gridViewForces_MouseDown;
 
                 gridViewForces.Columns.Add("Col1", "    ");
@@ -206,6 +210,7 @@ namespace MasonryWall.Results
                 gridViewDetails.Rows.Clear();
                 gridViewDetails.Columns.Clear();
 
+                gridViewDetails.SelectionChanged -= gridView_SelectionChanged;
                 gridViewDetails.SelectionChanged += gridView_SelectionChanged;
 
                 gridViewDetails.Columns.Add("Col1", "    ");
@@ -313,9 +318,9 @@ namespace MasonryWall.Results
                 strf.LineAlignment = csDefaultSettings.getTextHorizontalAlignment(e.CellStyle.Alignment);
                 // The converters are passed the alignment in the order the shown names give,
                 // vertical result to Alignment and horizontal to LineAlignment.
-                e.Graphics.DrawString(e.FormattedValue.ToString(), e.CellStyle.Font, new SolidBrush(System.Drawing.Color.Black), e.CellBounds, strf);
+                e.Graphics.DrawString(e.FormattedValue.ToString(), e.CellStyle.Font, Brushes.Black, e.CellBounds, strf);
 
-                Pen penBlack = new Pen(new SolidBrush(System.Drawing.Color.Black));
+                Pen penBlack = Pens.Black;
 
                 // Taking half a pixel off the size keeps the right and bottom edges inside the
                 // cell so they are not clipped.
@@ -374,6 +379,8 @@ namespace MasonryWall.Results
                 }
 
                 strf.Dispose();
+                // The cell is fully drawn here, so the grid's default painting must not cover it.
+                e.Handled = true;
             }
             else
             {

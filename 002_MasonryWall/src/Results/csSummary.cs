@@ -20,8 +20,8 @@ namespace MasonryWall.Results
         
         /// <summary>
         /// Fills a 3-row by 9-column dimensions grid from rows 0 to 2 of Reslt1Text and Reslt1.
-        /// Every call adds the SelectionChanged and CellPainting handlers again, so after n calls
-        /// each handler runs n times per event.
+        /// Each call removes the SelectionChanged and CellPainting handlers before adding them, so
+        /// each runs once per event however often the grid is rebuilt.
         /// </summary>
         public static void SetSummary_Dimemsion(WindowsFormsHost winf)
         {
@@ -33,7 +33,10 @@ namespace MasonryWall.Results
                 gridViewSumDimension.Columns.Clear();
                 // The handler clears the selection of the current cell, which keeps the grid
                 // looking read-only.
+                gridViewSumDimension.SelectionChanged -= new System.EventHandler(gridView_SelectionChanged);
                 gridViewSumDimension.SelectionChanged += new System.EventHandler(gridView_SelectionChanged);
+                gridViewSumDimension.CellPainting -= new System.Windows.Forms.
+                         DataGridViewCellPaintingEventHandler(gridView_CellPainting);
                 gridViewSumDimension.CellPainting += new System.Windows.Forms.
                          DataGridViewCellPaintingEventHandler(gridView_CellPainting);
                 
@@ -143,6 +146,7 @@ namespace MasonryWall.Results
                 gridViewAnalysis.Rows.Clear();
                 gridViewAnalysis.Columns.Clear();
 
+                gridViewAnalysis.SelectionChanged -= new System.EventHandler(gridView_SelectionChanged);
                 gridViewAnalysis.SelectionChanged += new System.EventHandler(gridView_SelectionChanged);
                 gridViewAnalysis.Columns.Add("Col1", "    ");
                 gridViewAnalysis.Columns.Add("Col2", "    ");
@@ -228,10 +232,9 @@ namespace MasonryWall.Results
 
                 for (iRow = 0; iRow < iRowCnt; iRow++)
                 {
-                    // The == here compares object references of boxed cell values, not string
-                    // contents. When they differ, the unit is appended. Column 10 is cleared on
-                    // every path.
-                    if (gridViewAnalysis[9, iRow].Value == gridViewAnalysis[10, iRow].Value)
+                    // The cell values are compared by content. When they differ, the unit is
+                    // appended. Column 10 is cleared on every path.
+                    if (Equals(gridViewAnalysis[9, iRow].Value, gridViewAnalysis[10, iRow].Value))
                         gridViewAnalysis[10, iRow].Value = "";
                     else
                         gridViewAnalysis[9, iRow].Value = gridViewAnalysis[9, iRow].Value + "  " + gridViewAnalysis[10, iRow].Value.ToString().Trim();
@@ -262,10 +265,15 @@ namespace MasonryWall.Results
             {
                 gridViewDesign.Rows.Clear();
                 gridViewDesign.Columns.Clear();
+                gridViewDesign.SelectionChanged -= new System.EventHandler(gridView_SelectionChanged);
                 gridViewDesign.SelectionChanged += new System.EventHandler(gridView_SelectionChanged);
+                gridViewDesign.CellPainting -= new System.Windows.Forms.
+                      DataGridViewCellPaintingEventHandler(gridViewBarSize_CellPainting);
                 gridViewDesign.CellPainting += new System.Windows.Forms.
                       DataGridViewCellPaintingEventHandler(gridViewBarSize_CellPainting);
+                gridViewDesign.Scroll -= new System.Windows.Forms.ScrollEventHandler(gridViewDesign_Scroll);
                 gridViewDesign.Scroll += new System.Windows.Forms.ScrollEventHandler(gridViewDesign_Scroll);
+                gridViewDesign.MouseDown -= new System.Windows.Forms.MouseEventHandler(gridViewDesign_MouseDown);
                 gridViewDesign.MouseDown += new System.Windows.Forms.MouseEventHandler(gridViewDesign_MouseDown);
 
                 gridViewDesign.Columns.Add("Col1", "    ");
@@ -446,8 +454,8 @@ namespace MasonryWall.Results
         {
             if ((((e.RowIndex > 0) && (e.ColumnIndex == 0)) || ((e.RowIndex <= 1) && (e.ColumnIndex > 0)) || ((e.ColumnIndex <= 0) || (e.RowIndex <= 1))))
             {
-                // e.Handled is never set to true, so the grid's default painting still runs after
-                // this custom drawing.
+                // e.Handled is set once the cell is drawn, so the grid's default painting does not
+                // cover this custom drawing.
                 e.PaintBackground(e.ClipBounds, true);
 
                 StringFormat stringFormat = new StringFormat();
@@ -455,9 +463,9 @@ namespace MasonryWall.Results
                 stringFormat.LineAlignment = csDefaultSettings.getTextHorizontalAlignment(e.CellStyle.Alignment);
 
                 e.Graphics.DrawString(e.FormattedValue.ToString(), e.CellStyle.Font,
-                    new SolidBrush(System.Drawing.Color.Black), e.CellBounds, stringFormat);
+                    Brushes.Black, e.CellBounds, stringFormat);
 
-                Pen cellPen = new Pen(new SolidBrush(Color.Black));
+                Pen cellPen = Pens.Black;
 
                 if ((e.ColumnIndex == 0) && (e.RowIndex > 1))
                     e.Graphics.DrawRectangle(cellPen, e.CellBounds.X, e.CellBounds.Y - 0.5F, e.CellBounds.Width,
@@ -477,7 +485,7 @@ namespace MasonryWall.Results
                         e.CellBounds.Height);
 
                 stringFormat.Dispose();
-
+                e.Handled = true;
             }
             else
                 e.Handled = false;
@@ -500,7 +508,7 @@ namespace MasonryWall.Results
                          System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
         {
      
-            Pen cellPen = new Pen(new SolidBrush(Color.Black));
+            Pen cellPen = Pens.Black;
 
             if ((e.ColumnIndex == 0) && (e.RowIndex == 0))
             {
@@ -511,11 +519,12 @@ namespace MasonryWall.Results
                 stringFormat.LineAlignment = csDefaultSettings.getTextHorizontalAlignment(e.CellStyle.Alignment);
 
                 e.Graphics.DrawString(e.FormattedValue.ToString(), e.CellStyle.Font,
-                    new SolidBrush(System.Drawing.Color.Black), e.CellBounds, stringFormat);
+                    Brushes.Black, e.CellBounds, stringFormat);
 
                 e.Graphics.DrawRectangle(cellPen, e.CellBounds.X, e.CellBounds.Y,
                     e.CellBounds.Width - 0.5F, e.CellBounds.Height - 0.5F);
                 stringFormat.Dispose();
+                e.Handled = true;
              }
             else
                 e.Handled = false;

@@ -583,7 +583,7 @@ namespace MasonryWall.Results
                         }
                         iBottom = iSide;
                         DrawPLoad(iLeft, iSide, iRight, iBottom, iDir, Colr, bPrintToScreen);
-                        sText = GlobalData._MWallDocument.Format3(GlobalData.fWindLoad[i] * GlobalData.Unit.PlfF, GlobalData.Unit.LbfFmt);
+                        sText = GlobalData._MWallDocument.Format3(GlobalData.fWindLoad[i] * GlobalData.Unit.Lbf, GlobalData.Unit.LbfFmt);
                         rText.Left = iLeft - 60;
                         rText.right = rText.Left + Convert.ToInt32(dTextWidth);
                         rText.Top = Convert.ToInt32(iSide - dTextHt - 180);
@@ -958,7 +958,8 @@ namespace MasonryWall.Results
                     {
                         i = i + (iEndX - iBegX) / yPos;
                         _MWallGraphics.m_MWallGraphics.ARC(iBegX + i, iTemp, 0, 6.283185307179586, 15, 255, 0, 0, 0);
-                        SpaceBetween = SpaceBetween - 1;
+                        // The next dot is one pitch on, and at least one unit, so the loop ends.
+                        iTemp = iTemp + Math.Max(Math.Abs(SpaceBetween), 1);
                     }
                 }
                 else if (iDir == 0)
@@ -984,7 +985,7 @@ namespace MasonryWall.Results
                     while (iTemp <= iEndX - i)
                     {
                         _MWallGraphics.m_MWallGraphics.ARC(iTemp, iBegY + j, 0, 6.283185307179586, 15, 255, 0, 0, 0);
-                        SpaceBetween = SpaceBetween - 1;
+                        iTemp = iTemp + Math.Max(Math.Abs(SpaceBetween), 1);
                     }
                 }
             }
