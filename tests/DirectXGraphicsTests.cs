@@ -15,6 +15,7 @@ namespace MWallTests
                 DirectXGraphics graphics = new DirectXGraphics();
                 Assert.True(graphics.InitGraphics(form, "Arial", 15, true));
                 Assert.NotNull(graphics.g_Device);
+                Assert.True(graphics.triangle(100, 100, 200, 100, 150, 200, 255, 0, 0, 0, 0, 1, 1));
                 graphics.ReleaseGraphics();
             }
         }

@@ -257,6 +257,8 @@ namespace EvnoDor
                 this.IsBold = argIsBold;
 
                 this.mainPanel = wnd;
+                this.PanelHeight = wnd.Height;
+                this.PanelWidth = wnd.Width;
                 g_PresentParam = new PresentParameters();
                 g_Handle = wnd.Handle;
                 g_PresentParam.Windowed = true;
@@ -275,6 +277,8 @@ namespace EvnoDor
                         , 3, this.g_Device, Usage.None, Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored.Format,
                         Pool.Managed);
                 verts = new Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored[2];
+                vertexes3 = new Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored[3];
+                vertexes2 = new Microsoft.DirectX.Direct3D.CustomVertex.TransformedColored[3];
             }
             catch (Microsoft.DirectX.DirectXException)
             {
