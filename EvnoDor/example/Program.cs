@@ -16,7 +16,7 @@ namespace EvnoDorExample
                 Console.Error.WriteLine("usage: EvnoDorExample.exe <file.dxf>");
                 return 1;
             }
-            AllBase graphics = new DFX(args[0]);
+            AllBase graphics = new DXF(args[0]);
             int h = 0, v = 0;
             graphics.opnwk(ref h, ref v);
             graphics.show(0, 0, 1000, 1000);

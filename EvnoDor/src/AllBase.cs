@@ -47,7 +47,7 @@ namespace EvnoDor
         public abstract int opnwk(ref int h, ref int v);
         public abstract void clswk();
 
-        public abstract void writeDFX(string buf);
+        public abstract void writeDXF(string buf);
         // Direct3D関係ルーチン
         public abstract bool InitGraphics(IntPtr Handle, string argFontFaceName, int argFontWidth, bool isBold);
         public abstract void changePanelSize(IntPtr Handle);

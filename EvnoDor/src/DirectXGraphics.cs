@@ -687,7 +687,7 @@ namespace EvnoDor
            
             // Emits a DXF TEXT entity (group 10/20 position, 40 height, 1 text, 50 rotation) on
             // layer 1. angle is then reset, so a rotation applies to one string only.
-            this.writeDFX(string.Format(
+            this.writeDXF(string.Format(
                     "0\nTEXT\n8\n1\n10\n{0:f}\n20\n{1:f}\n40\n{2:f}\n1\n{3}\n50\n{4:f}\n"
                     , x1, y1, textsize, str, angle));
             angle = 0;
@@ -899,12 +899,12 @@ namespace EvnoDor
             // 10/20 is the start point and 11/21 the end point.
             if (line_type != 0)
             {
-                this.writeDFX(string.Format(
+                this.writeDXF(string.Format(
                     "0\nLINE\n8\n2\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n", x1, y1, x2, y2));
             }
             else
             {
-                this.writeDFX(string.Format(
+                this.writeDXF(string.Format(
                     "0\nLINE\n8\n0\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n", x1, y1, x2, y2));
             }
             return this.g_ERROR = true;
@@ -944,12 +944,12 @@ namespace EvnoDor
 
             if (line_type != 0)
             {
-                this.writeDFX(string.Format(
+                this.writeDXF(string.Format(
                     "0\nLINE\n8\n2\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n", x1, y1, x2, y2));
             }
             else
             {
-                this.writeDFX(string.Format(
+                this.writeDXF(string.Format(
                     "0\nLINE\n8\n0\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n", x1, y1, x2, y2));
             }
             return this.g_ERROR = true;
@@ -958,10 +958,10 @@ namespace EvnoDor
         public override void clswk()
         {
             // Writes the DXF end-of-section and end-of-file markers.
-            this.writeDFX("0\nENDSEC\n0\nEOF\n");
+            this.writeDXF("0\nENDSEC\n0\nEOF\n");
         }
 
-        public override void writeDFX(string buf)
+        public override void writeDXF(string buf)
         {
         }
         /// <summary>

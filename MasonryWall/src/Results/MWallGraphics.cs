@@ -8,24 +8,24 @@ namespace MasonryWall.Results
         private static MWallGraphics _MWallGraphics;
 
         public EvnoDor.AllBase m_MWallGraphics;
-        public string m_dfx;
+        public string m_dxf;
 
         private MWallGraphics()
         {
             m_MWallGraphics = new EvnoDor.DirectXGraphics();
         }
 
-        private MWallGraphics(string dfx)
+        private MWallGraphics(string dxf)
         {
-            m_dfx = dfx;
-            m_MWallGraphics = new EvnoDor.DFX(dfx);
+            m_dxf = dxf;
+            m_MWallGraphics = new EvnoDor.DXF(dxf);
         }
 
-        public static MWallGraphics DFXInstance(string dfxfile)
+        public static MWallGraphics DXFInstance(string dxfFile)
         {
             // Replaces any held engine without disposing it; later Instance reads return this file
             // writer until InstanceNull runs.
-            _MWallGraphics = new MWallGraphics(dfxfile);
+            _MWallGraphics = new MWallGraphics(dxfFile);
             return _MWallGraphics;
         }
 
@@ -33,7 +33,7 @@ namespace MasonryWall.Results
         {
             get
             {
-                // Creates the on-screen engine only when nothing is held, so after DFXInstance
+                // Creates the on-screen engine only when nothing is held, so after DXFInstance
                 // this returns the file writer.
                 if (_MWallGraphics == null)
                 {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace MWallTests
 {
-    public class DfxTests
+    public class DxfTests
     {
         /// <summary>Opens a DXF drawing on a 400 x 400 viewport over the data range 0..10, runs the
         /// drawing calls and returns the lines of the closed file.</summary>
@@ -18,13 +18,13 @@ namespace MWallTests
             string file = Path.GetTempFileName();
             try
             {
-                AllBase dfx = new DFX(file);
+                AllBase dxf = new DXF(file);
                 int h = 0, v = 0;
-                dfx.opnwk(ref h, ref v);
-                dfx.show(0, 0, 400, 400);
-                dfx.calc_sc(0, 0, 10, 10);
-                drawing(dfx);
-                dfx.clswk();
+                dxf.opnwk(ref h, ref v);
+                dxf.show(0, 0, 400, 400);
+                dxf.calc_sc(0, 0, 10, 10);
+                drawing(dxf);
+                dxf.clswk();
                 return File.ReadAllLines(file);
             }
             finally
@@ -41,10 +41,10 @@ namespace MWallTests
         [Fact]
         public void DrawingWritesScaledLineAndTextBetweenHeaderAndEnd()
         {
-            string[] lines = Draw(dfx =>
+            string[] lines = Draw(dxf =>
             {
-                dfx.pline(2, 0, 2, 10);
-                dfx.gtext(5, 5, "Wall", 0, 0, 1, 1);
+                dxf.pline(2, 0, 2, 10);
+                dxf.gtext(5, 5, "Wall", 0, 0, 1, 1);
             });
 
             // 85% of 400 / 10 gives 34 units per data unit about the centre (200, 200).
@@ -62,10 +62,10 @@ namespace MWallTests
             string[] lines;
             try
             {
-                lines = Draw(dfx =>
+                lines = Draw(dxf =>
                 {
-                    dfx.pline(2, 0, 2, 10);
-                    dfx.gtext(5, 5, "Wall", 0, 0, 1, 1);
+                    dxf.pline(2, 0, 2, 10);
+                    dxf.gtext(5, 5, "Wall", 0, 0, 1, 1);
                 });
             }
             finally
@@ -79,28 +79,28 @@ namespace MWallTests
         [Fact]
         public void AxesOverAllZeroDataEnd()
         {
-            Assert.True(Task.Run(() => Draw(dfx => dfx.axes(0, 0, 10, 0))).Wait(5000));
+            Assert.True(Task.Run(() => Draw(dxf => dxf.axes(0, 0, 10, 0))).Wait(5000));
         }
 
         [Fact]
         public void ClippingDropsOutsideSegmentsAndCutsCrossingOnesAtTheEdge()
         {
-            string[] outside = Draw(dfx => Assert.False(dfx.pline(-20, 0, -15, 10)));
+            string[] outside = Draw(dxf => Assert.False(dxf.pline(-20, 0, -15, 10)));
             Assert.Equal("", Entities(outside));
 
-            string[] crossing = Draw(dfx => dfx.pline(0, 5, 20, 5));
+            string[] crossing = Draw(dxf => dxf.pline(0, 5, 20, 5));
             Assert.Equal("0|LINE|8|0|5|0|10|30.00|20|200.00|11|400.00|21|200.00", Entities(crossing));
         }
 
         [Fact]
         public void LineTypePicksTheLayer()
         {
-            string[] lines = Draw(dfx =>
+            string[] lines = Draw(dxf =>
             {
-                dfx.settype(1);
-                dfx.pline(2, 0, 2, 10);
-                dfx.settype(100);
-                dfx.pline(2, 0, 2, 10);
+                dxf.settype(1);
+                dxf.pline(2, 0, 2, 10);
+                dxf.settype(100);
+                dxf.pline(2, 0, 2, 10);
             });
 
             string[] layers = lines.Where((line, i) => i > 0 && lines[i - 1] == "8").ToArray();

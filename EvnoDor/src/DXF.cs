@@ -8,7 +8,7 @@ using System.Globalization;
 
 namespace EvnoDor
 {
-    public class DFX : AllBase
+    public class DXF : AllBase
     {
 
         const int CENTER = 0;
@@ -34,7 +34,7 @@ namespace EvnoDor
         Color g_linecolor;
 
         /// <summary>
-        /// These fields are static, so every DFX instance shares one scale, clip box and pen state.
+        /// These fields are static, so every DXF instance shares one scale, clip box and pen state.
         /// </summary>
         static double xmid;
         static double ymid;
@@ -64,10 +64,10 @@ namespace EvnoDor
         static int[] metrics;
 
 
-        public DFX(string dfxfile)
+        public DXF(string dxfFile)
         {
             // FileMode.Create overwrites an existing file of the same name.
-            F = new FileStream(dfxfile, FileMode.Create);
+            F = new FileStream(dxfFile, FileMode.Create);
             dxf_w = new StreamWriter(F);
             work_in = new int[19];
             work_out = new int[66];
@@ -386,7 +386,7 @@ namespace EvnoDor
 
             // TEXT record: 10/20 insertion point, 40 height, 1 the string, 50 rotation angle. Text
             // always goes on layer "1".
-            writeDFX(string.Format(CultureInfo.InvariantCulture, "0\nTEXT\n8\n1\n10\n{0:f}\n20\n{1:f}\n40\n{2:f}\n1\n{3}\n50\n{4:f}\n",
+            writeDXF(string.Format(CultureInfo.InvariantCulture, "0\nTEXT\n8\n1\n10\n{0:f}\n20\n{1:f}\n40\n{2:f}\n1\n{3}\n50\n{4:f}\n",
                 x1, y1, textsize, str, angle));
             // The angle applies to one string only and is reset, so each rotated label must set it
             // again.
@@ -514,14 +514,14 @@ namespace EvnoDor
             {
                 // DXF group codes: 0 entity type, 8 layer, 5 handle, 10/20 start X/Y, 11/21 end
                 // X/Y. Any line type other than 0 or 100 goes on layer "2".
-                writeDFX(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n2\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
+                writeDXF(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n2\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
                    x1, y1, x2, y2));
 
             }
             else
             {
                 // Line types 0 and 100 go on layer "0".
-                writeDFX(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n0\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
+                writeDXF(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n0\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
                       x1, y1, x2, y2));
             }
             return (g_ERROR = true);
@@ -548,13 +548,13 @@ namespace EvnoDor
         {
             if (line_type != 0 && line_type != 100)
             {
-                writeDFX(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n2\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
+                writeDXF(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n2\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
                 x1, y1, x2, y2));
             }
             else
             {
 
-                writeDFX(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n0\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
+                writeDXF(string.Format(CultureInfo.InvariantCulture, "0\nLINE\n8\n0\n5\n0\n10\n{0:f}\n20\n{1:f}\n11\n{2:f}\n21\n{3:f}\n",
                     x1, y1, x2, y2));
             }
             return (g_ERROR = true);
@@ -586,7 +586,7 @@ namespace EvnoDor
             // direction.
             h = horiz - 10;
             v = vert - 10;
-            writeDFX("0\nSECTION\n2\nENTITIES\n");
+            writeDXF("0\nSECTION\n2\nENTITIES\n");
             return (1);
         }
 
@@ -597,11 +597,11 @@ namespace EvnoDor
         /// </summary>
         public override void clswk()
         {
-            writeDFX("0\nENDSEC\n0\nEOF\n");
+            writeDXF("0\nENDSEC\n0\nEOF\n");
             dxf_w.Close();
         }
 
-        public override void writeDFX(string buf)
+        public override void writeDXF(string buf)
         {
             // Each record must end with a newline: the text after the last '\n' is dropped, so a
             // trailing fragment without one is never written.
