@@ -424,7 +424,7 @@ namespace EvnoDor
         {
             int line, i;
             double height, hsep;
-            double zzz;
+            double y;
             string buf = null;
 
             // The X axis is drawn at y = 0 with ten ticks, each 2% of y_max above and below it.
@@ -441,37 +441,37 @@ namespace EvnoDor
             line = 4;
             // The tick step is a quarter of the largest |y|. Example: y range −2..8 gives a step
             // of 2, with ticks at 0, 2, 4, 6, 8 and then −2.
-            zzz = Math.Max(Math.Abs(y_max), Math.Abs(y_min));
-            height = (zzz) / line;
+            y = Math.Max(Math.Abs(y_max), Math.Abs(y_min));
+            height = (y) / line;
             // All-zero data give no step, so there are no ticks to place.
             if (height == 0)
                 return;
 
-            zzz = 0.0;
+            y = 0.0;
 
 
             // The tolerance of a tenth of a step keeps the last tick despite floating-point drift.
-            for (; zzz <= y_max + (height / 10); zzz = zzz + (height))
+            for (; y <= y_max + (height / 10); y = y + (height))
             {
-                pline(x_max - .01 * x_max, zzz, x_max + .01 * x_max, zzz);
-                if (Math.Abs(zzz) < 1 && (Convert.ToBoolean(zzz)))
-                    buf = String.Format("{0,-6:f4}", zzz);
+                pline(x_max - .01 * x_max, y, x_max + .01 * x_max, y);
+                if (Math.Abs(y) < 1 && (Convert.ToBoolean(y)))
+                    buf = String.Format("{0,-6:f4}", y);
                 else
-                    buf = String.Format("{0,-6:f1}", zzz);
-                gtext(x_max + .01 * x_max, zzz, buf, 0, 0, 1, 1);
+                    buf = String.Format("{0,-6:f1}", y);
+                gtext(x_max + .01 * x_max, y, buf, 0, 0, 1, 1);
             }
 
 
-            zzz = -height;
-            for (; zzz >= y_min - (height / 10); zzz = zzz - (height))
+            y = -height;
+            for (; y >= y_min - (height / 10); y = y - (height))
             {
 
-                pline(x_max - .01 * x_max, zzz, x_max + .01 * x_max, zzz);
-                if (Math.Abs(zzz) < 1)
-                    buf = String.Format("{0,-6:f4}", zzz);
+                pline(x_max - .01 * x_max, y, x_max + .01 * x_max, y);
+                if (Math.Abs(y) < 1)
+                    buf = String.Format("{0,-6:f4}", y);
                 else
-                    buf = string.Format("{0,-6:f1}", zzz);
-                gtext(x_max + .01 * x_max, zzz, buf, 0, 0, 1, 1);
+                    buf = string.Format("{0,-6:f1}", y);
+                gtext(x_max + .01 * x_max, y, buf, 0, 0, 1, 1);
             }
         }
 

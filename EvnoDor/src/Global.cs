@@ -11,10 +11,10 @@ namespace EvnoDor
 		public const double PI = 3.141592653589793;
 		public const double DTOL = 1E-4;
 		/// <summary>
-		/// INACTIVE, NDEFINED and ACTIVE are -1, 0, 1.
+		/// INACTIVE, UNDEFINED and ACTIVE are -1, 0, 1.
 		/// </summary>
 		public const int INACTIVE = -1;
-		public const int NDEFINED = 0;
+		public const int UNDEFINED = 0;
 		public const int ACTIVE = 1;
 		public const int PRISBM = 1;
 		public const int TRUSS = 3;

@@ -539,7 +539,7 @@ namespace MasonryWall
         public static ComboBox cboRebarDesign = new ComboBox();
         public static TabControl tabctrlResult = new TabControl();
         public static Label lblLoadCombSummary = new Label();
-        public static Label vseSummaryLbl = new Label();
+        public static Label lblWallSummary = new Label();
 
         /// <summary>
         /// There are 71 slots, far more than the 35 field indices, so the index range here is not

@@ -302,7 +302,7 @@ namespace MasonryWall
 		}
 		#endregion
 
-		#region Load Default Option Buttons Calues
+		#region Load Default Option Buttons Values
 		private void LoadDefaultOptionButtonValues()
 		{
 			try

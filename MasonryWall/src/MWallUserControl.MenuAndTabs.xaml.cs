@@ -63,7 +63,7 @@ namespace MasonryWall
                 if (IsSetSolveOptionsEnabled)
                 {
                     SetSolveOptionsEnabled(false);
-                    MWallDocument.refMianPanel = DrawingInputPanel;
+                    MWallDocument.refMainPanel = DrawingInputPanel;
                     PaintGraphics();
                     ShowInputGraphicsPanel(true);
                 }
@@ -604,8 +604,8 @@ namespace MasonryWall
                 GlobalData._HardLock = HardLock.Instance;
 
                 // objects Creation
-                MWallDocument.refMianPanel.Height = 500;
-                MWallDocument.refMianPanel.Width = 1000;
+                MWallDocument.refMainPanel.Height = 500;
+                MWallDocument.refMainPanel.Width = 1000;
                
                 toDisplayOutputGraphics = false;
                 _MWallGraphics = MWallGraphics.Instance;
@@ -668,7 +668,7 @@ namespace MasonryWall
                 // before geometry and design values are set.
                 drawGraphics = true; // enable call from _MWallgraphics
                 PaintGraphics();
-                MWallDocument.refMianPanel = DrawingInputPanel;
+                MWallDocument.refMainPanel = DrawingInputPanel;
                 
 
                 MWallDocument.windowhostloaded = true;

@@ -142,12 +142,12 @@ namespace MasonryWall
                     // WType is 1 for the main wall and 2 for the parapet. Later code uses it both
                     // as a flag and, minus one, as an array index.
                     WType = 1;
-                    CustomControl.vseSummaryLbl.Content = "MAIN WALL RESULTS:";
+                    CustomControl.lblWallSummary.Content = "MAIN WALL RESULTS:";
                 }
                 else
                 {
                     WType = 2;
-                    CustomControl.vseSummaryLbl.Content = "PARAPET WALL RESULTS:";
+                    CustomControl.lblWallSummary.Content = "PARAPET WALL RESULTS:";
                 }
 
                 // A TabPos of -1 keeps the load case already held by the caller, as the P-vs-M tab
@@ -568,7 +568,7 @@ namespace MasonryWall
                 // needed to create the Direct3D device.
                 if (MasonryWall.MWall.MWallDocument.windowhostloaded)
                 {
-                    MasonryWall.MWall.MWallDocument.refMianPanel = DrawingOutputPanel;
+                    MasonryWall.MWall.MWallDocument.refMainPanel = DrawingOutputPanel;
                     // The device is released before each draw and rebuilt against the current
                     // target panel. The same singleton serves the input, run-time and output
                     // panels.
@@ -579,7 +579,7 @@ namespace MasonryWall
                     {
                         plotwall_obj.FontFaceName = "Arial";
                         _MWallGraphics = MasonryWall.Results.MWallGraphics.Instance;
-                        _MWallGraphics.m_MWallGraphics.InitGraphics(MasonryWall.MWall.MWallDocument.refMianPanel.Handle, GlobalData.grpScreenFontFace, GlobalData.grpScreenFontWidth, true);
+                        _MWallGraphics.m_MWallGraphics.InitGraphics(MasonryWall.MWall.MWallDocument.refMainPanel.Handle, GlobalData.grpScreenFontFace, GlobalData.grpScreenFontWidth, true);
                         m_MWallDocument = MWall.MWallDocument.Instance;
                     }
                     _MWallGraphics.m_MWallGraphics.BeginDraw();
@@ -603,7 +603,7 @@ namespace MasonryWall
             { 
                 // The target panel is assigned before the load check, so a later draw uses this
                 // panel even if this call did nothing.
-                MasonryWall.MWall.MWallDocument.refMianPanel = DrawingInputPanel;
+                MasonryWall.MWall.MWallDocument.refMainPanel = DrawingInputPanel;
                 if (MasonryWall.MWall.MWallDocument.windowhostloaded)
                 {
                     _MWallGraphics.m_MWallGraphics.ReleaseGraphics();
@@ -611,7 +611,7 @@ namespace MasonryWall
                     {
                         plotwall_obj.FontFaceName = "Arial";
                         _MWallGraphics = MasonryWall.Results.MWallGraphics.Instance;
-                        _MWallGraphics.m_MWallGraphics.InitGraphics(MasonryWall.MWall.MWallDocument.refMianPanel.Handle, GlobalData.grpScreenFontFace, GlobalData.grpScreenFontWidth, true);
+                        _MWallGraphics.m_MWallGraphics.InitGraphics(MasonryWall.MWall.MWallDocument.refMainPanel.Handle, GlobalData.grpScreenFontFace, GlobalData.grpScreenFontWidth, true);
                         m_MWallDocument = MWall.MWallDocument.Instance;
                     }
                     SetPlotWallObj();
@@ -629,14 +629,14 @@ namespace MasonryWall
         private void RunTimeInputPanelGraphics()
         {
             try{
-                MasonryWall.MWall.MWallDocument.refMianPanel = DrawingRunTimeInputPanel;
+                MasonryWall.MWall.MWallDocument.refMainPanel = DrawingRunTimeInputPanel;
                 if (MasonryWall.MWall.MWallDocument.windowhostloaded)
                 {
                     _MWallGraphics.m_MWallGraphics.ReleaseGraphics();
                     if (_MWallGraphics.m_MWallGraphics.g_Device == null)
                     {
                         _MWallGraphics = MasonryWall.Results.MWallGraphics.Instance;
-                        _MWallGraphics.m_MWallGraphics.InitGraphics(MasonryWall.MWall.MWallDocument.refMianPanel.Handle, GlobalData.grpScreenFontFace, GlobalData.grpScreenFontWidth, true);
+                        _MWallGraphics.m_MWallGraphics.InitGraphics(MasonryWall.MWall.MWallDocument.refMainPanel.Handle, GlobalData.grpScreenFontFace, GlobalData.grpScreenFontWidth, true);
                         m_MWallDocument = MWall.MWallDocument.Instance;
                     }
                     SetPlotWallObj();

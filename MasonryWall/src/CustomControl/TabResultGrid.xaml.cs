@@ -19,7 +19,7 @@ namespace MasonryWall.CustomControl
             // Hands these labels to GlobalData so calculations can write to them; until this runs,
             // GlobalData holds whatever it held before.
             GlobalData.lblLoadCombSummary = this.lblLoadCombSummary;
-            GlobalData.vseSummaryLbl = this.vseSummaryLbl;
+            GlobalData.lblWallSummary = this.lblWallSummary;
         }
     }
 }

@@ -26,20 +26,20 @@ namespace MasonryWall.GUI
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
 
-            txtsidbUserFa.Text = GlobalData.UserFa.ToString();
+            txtUserFa.Text = GlobalData.UserFa.ToString();
             // Reparsing the text shows the stored value with exactly two decimals, matching the
             // two-digit limit applied while typing, and with the dot that the key filter accepts.
-            txtsidbUserFa.Text = String.Format(CultureInfo.InvariantCulture, "{0:0.00}", Convert.ToDouble(txtsidbUserFa.Text));
+            txtUserFa.Text = String.Format(CultureInfo.InvariantCulture, "{0:0.00}", Convert.ToDouble(txtUserFa.Text));
             // Pasting is cancelled because the key filter below only sees keystrokes and would not
             // check pasted text.
-            DataObject.AddPastingHandler(txtsidbUserFa, NoPaste);
+            DataObject.AddPastingHandler(txtUserFa, NoPaste);
         }
         void NoPaste(object sender, DataObjectPastingEventArgs e)
         {
             e.CancelCommand();
         }
         // the PreviewKeyDown handler
-        private void txtsidbUserFa_PreviewKeyDown(object sender, KeyEventArgs e)
+        private void txtUserFa_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             TextBox control = sender as TextBox;
             bool isNumpadKey = false;
@@ -110,7 +110,7 @@ namespace MasonryWall.GUI
                 {
                     if (iDecimal != 0)
                     {
-                        if (isDotKeyOnly && txtsidbUserFa.Text.IndexOf(".") != -1 && !txtsidbUserFa.SelectedText.Contains("."))
+                        if (isDotKeyOnly && txtUserFa.Text.IndexOf(".") != -1 && !txtUserFa.SelectedText.Contains("."))
                         {
                             e.Handled = true;
                             return;
@@ -118,16 +118,16 @@ namespace MasonryWall.GUI
                         // A dot typed with the caret more than two characters from the end is
                         // refused, so a new dot never leaves more than two digits after it.
                         // Example: in "12345" the caret must be at index 3 or later.
-                        if (isDotKeyOnly && (txtsidbUserFa.SelectionStart < (txtsidbUserFa.Text.Length - iDecimal)) && txtsidbUserFa.SelectionLength == 0)
+                        if (isDotKeyOnly && (txtUserFa.SelectionStart < (txtUserFa.Text.Length - iDecimal)) && txtUserFa.SelectionLength == 0)
                         {
                             e.Handled = true;
                             return;
                         }
-                        dotIndex = txtsidbUserFa.Text.IndexOf(".");
+                        dotIndex = txtUserFa.Text.IndexOf(".");
                         if (dotIndex > -1)
                         {
-                            strDecimal = txtsidbUserFa.Text.Substring(dotIndex + 1);
-                            if (strDecimal.Length > 1 && txtsidbUserFa.SelectionLength == 0)
+                            strDecimal = txtUserFa.Text.Substring(dotIndex + 1);
+                            if (strDecimal.Length > 1 && txtUserFa.SelectionLength == 0)
                             {
                                 e.Handled = true;
                                 return;
@@ -142,7 +142,7 @@ namespace MasonryWall.GUI
                 }
                 else if (iDecimal > 0)
                 {
-                    dotIndex = txtsidbUserFa.Text.IndexOf(".");
+                    dotIndex = txtUserFa.Text.IndexOf(".");
 
                     // A digit typed at or before the dot goes into the whole-number part, which
                     // has no length limit. With no dot, dotIndex is -1 and this test is false for
@@ -153,8 +153,8 @@ namespace MasonryWall.GUI
                     }
                     if (dotIndex > -1)
                     {
-                        int iDec = txtsidbUserFa.Text.Substring(dotIndex + 1).Length;
-                        if (txtsidbUserFa.SelectionLength == 0)
+                        int iDec = txtUserFa.Text.Substring(dotIndex + 1).Length;
+                        if (txtUserFa.SelectionLength == 0)
                         {
                             // With two digits already after the dot and no selection, further
                             // digits are refused. Example: "3.25" accepts no more digits after the
@@ -186,7 +186,7 @@ namespace MasonryWall.GUI
         {
             // An empty box or a lone "." is not a number, so the dialog stays open.
             float fUserFa;
-            if (!float.TryParse(txtsidbUserFa.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out fUserFa))
+            if (!float.TryParse(txtUserFa.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out fUserFa))
                 return;
             GlobalData.UserFa = fUserFa;
             this.Close();

@@ -21,7 +21,7 @@ namespace MasonryWall.MWall
         #region Private Functions
         public Singleton _SingleTon;
         public static bool BeenHere = false;
-        public static System.Windows.Forms.Panel refMianPanel = new System.Windows.Forms.Panel();
+        public static System.Windows.Forms.Panel refMainPanel = new System.Windows.Forms.Panel();
 
         #endregion
 

@@ -1986,12 +1986,12 @@ namespace MasonryWall.Results
         {
             float temp = 0;
             float MinSteelHor = 0;
-            string UUUU = string.Empty;
+            string sAsPerFtUnit = string.Empty;
 
             NOTE = " ";
             temp = GlobalData.fWallThick - GlobalData.fFudgeFactor;
 
-            UUUU = GlobalData.Unit.AsFStr + " /" + GlobalData.Unit.FtStr;
+            sAsPerFtUnit = GlobalData.Unit.AsFStr + " /" + GlobalData.Unit.FtStr;
             // Vertical area is ratio · width · actual thickness. Example: 0.0007, width 12, t 7.6
             // give 0.0638, shown as "0.064".
             GlobalData.sTemp = Convert.ToString(GlobalData.fMinSteelRatio * GlobalData.fWallWidth * temp * GlobalData.Unit.Inc * GlobalData.Unit.Inc);
@@ -2038,7 +2038,7 @@ namespace MasonryWall.Results
                         }
                         sMinHorizStl2 = "Ref. IBC 2000 2109.6.5.2";
                     }
-                    sMinHorizStl = MinSteelHor.ToString("##0.000") + UUUU;
+                    sMinHorizStl = MinSteelHor.ToString("##0.000") + sAsPerFtUnit;
                     break;
                 case "Category C":
                     if (GlobalData.bRunningBond)
@@ -2119,7 +2119,7 @@ namespace MasonryWall.Results
                             sMinHorizStl2 = "Ref. IBC 2000 2106.4.1.3(1)";
                         }
                     }
-                    sMinHorizStl = MinSteelHor.ToString("##0.000") + UUUU;
+                    sMinHorizStl = MinSteelHor.ToString("##0.000") + sAsPerFtUnit;
                     break;
                 case "Category D":
                     // get min hor. steel on the basis of min ratio of vertical
@@ -2204,7 +2204,7 @@ namespace MasonryWall.Results
                             NOTE = " ";
                         }
                     }
-                    sMinHorizStl = MinSteelHor.ToString("##0.000") + UUUU;
+                    sMinHorizStl = MinSteelHor.ToString("##0.000") + sAsPerFtUnit;
                     break;
                 case "Category E":
                 case "Category F":
@@ -2311,7 +2311,7 @@ namespace MasonryWall.Results
                             }
                         }
                     }
-                    sMinHorizStl = MinSteelHor.ToString("##0.000") + UUUU;
+                    sMinHorizStl = MinSteelHor.ToString("##0.000") + sAsPerFtUnit;
                     break;
             }
         }

@@ -230,13 +230,12 @@ namespace MasonryWall.Results
         /// </summary>
         public void CalcPhiMn(ref float Mn, ref float a, float bf, float bw, float d, float fAsFurn, float Pu, int WType)
         {
-            float fDepthToStl;
+            float tf;
             double t;
             double X = 0, Cw = 0, Cf = 0, Tens = 0, F0 = 0;
 
-            // Despite its name this is the face shell thickness, used as flange depth; d is the
-            // depth to steel.
-            fDepthToStl = GlobalData.fShellThick;
+            // The face shell thickness is the flange depth; d is the depth to steel.
+            tf = GlobalData.fShellThick;
             if (WType == 1)
             {
                 t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
@@ -246,18 +245,18 @@ namespace MasonryWall.Results
                 t = GlobalData.fParapetThick - GlobalData.fFudgeFactor;
             }
 
-            Finda(ref X, t, ref Cw, ref Cf, ref Tens, ref F0, fDepthToStl, bw, bf, d, fAsFurn, 0.85f, Pu);
+            Finda(ref X, t, ref Cw, ref Cf, ref Tens, ref F0, tf, bw, bf, d, fAsFurn, 0.85f, Pu);
             a = Convert.ToSingle(X);
             // A block within the face shell uses one rectangular force at a / 2. A deeper block
             // puts Cf at mid-shell and Cw at the centre of the web part, (a + tf) / 2 from the
             // face, which is what (a - tf) / 2 + (d - a) measures from d.
-            if (a <= fDepthToStl)
+            if (a <= tf)
             {
                 Mn = Convert.ToSingle(Cf * (d - a / 2f) - Pu*(d-t/2.0));
             }
             else
             {
-                Mn = Convert.ToSingle((Cf * (d - fDepthToStl / 2f) + Cw * ((a - fDepthToStl) / 2f + (d - a))) - Pu*(d-t/2.0));
+                Mn = Convert.ToSingle((Cf * (d - tf / 2f) + Cw * ((a - tf) / 2f + (d - a))) - Pu*(d-t/2.0));
             }
             // Example: Cf 20000 lb, d 3.8, a 1.0, Pu 0 gives 66000 lb-in, then 0.8 * 66000 / 12 =
             // 4400 ft-lb.

@@ -416,11 +416,11 @@ namespace MasonryWall.Results
         {
             if (WType == 1)
             {
-                GlobalData.vseSummaryLbl.Content = "MAIN WALL RESULTS:";
+                GlobalData.lblWallSummary.Content = "MAIN WALL RESULTS:";
             }
             else
             {
-                GlobalData.vseSummaryLbl.Content = "PARAPET WALL RESULTS:";
+                GlobalData.lblWallSummary.Content = "PARAPET WALL RESULTS:";
             }
         }
         #endregion

@@ -602,9 +602,9 @@ namespace MasonryWall.Results
         // the maximum and minimum axial loads and moments => for unreinforced wall
         private void FindLCforUnReinf(float H, float t, int iExitCode, int WType)
         {
-            float I;
-            float r;
-            float A;
+            float Sx;
+            float Ae;
+            float Ig;
             float Fa;
             float rg;
             int ii, iii;
@@ -620,14 +620,13 @@ namespace MasonryWall.Results
             float ShrMax;
             float ChkBnd;
 
-            // Despite its name, A holds the moment of inertia of the solid rectangle, b*t^3/12.
-            // For b = 12 and t = 7.625 that is 443.3. It goes to FaAllowable in the slot where the
-            // other callers pass I.
-            A = GlobalData.fWallWidth * t * t * t / 12.0f;
-            I = 2.0f * A / t;
-            // Despite its name, r holds the solid net area t*b (91.5 for the example above). It is
-            // the divisor for fa and the area argument to FaAllowable.
-            r = t * GlobalData.fWallWidth;
+            // Ig is the moment of inertia of the solid rectangle, b*t^3/12. For b = 12 and
+            // t = 7.625 that is 443.3.
+            Ig = GlobalData.fWallWidth * t * t * t / 12.0f;
+            Sx = 2.0f * Ig / t;
+            // Ae is the solid net area t*b (91.5 for the example above), the divisor for fa and
+            // the area argument to FaAllowable.
+            Ae = t * GlobalData.fWallWidth;
             // Combination 1 stays the design case when every ratio is zero, because all
             // comparisons below need a strictly larger value.
             GlobalData.iDesignLoadComb[WType - 1] = 1;
@@ -640,7 +639,7 @@ namespace MasonryWall.Results
                 // FaAllowable runs again on every pass because the default branch multiplies Fa in
                 // place. Without the fresh value, the increase would compound from one combination
                 // to the next.
-                MasonrySubs.Instance.FaAllowable(ref Fa, ref rg, H, A, r);
+                MasonrySubs.Instance.FaAllowable(ref Fa, ref rg, H, Ig, Ae);
                 switch (ii)
                 {
                     case 1:
@@ -659,8 +658,8 @@ namespace MasonryWall.Results
                 }
                 // The maximum axial/moment pair and the minimum pair are each tried with both the
                 // combined ratio and the tension ratio.
-                fa = GlobalData.MaxAxial[ii - 1, WType - 1] / r; 
-                fb = Math.Abs(GlobalData.MaxMom[ii - 1, WType - 1] * 12.0f / I);
+                fa = GlobalData.MaxAxial[ii - 1, WType - 1] / Ae; 
+                fb = Math.Abs(GlobalData.MaxMom[ii - 1, WType - 1] * 12.0f / Sx);
                 abb3t = (fa / Fa + (fb / Fb)); 
                 abb3max = fb / Ft - fa / Ft;
                 if (abb3max > abb3t)
@@ -678,8 +677,8 @@ namespace MasonryWall.Results
                     GlobalData.DesignAxial[WType - 1] = GlobalData.MaxAxial[ii - 1, WType - 1];
                     GlobalData.iDesignLoadComb[WType - 1] = ii;
                 }
-                fa = GlobalData.MinAxial[ii - 1 , WType - 1] / r;
-                fb = Math.Abs(GlobalData.MinMom[ii - 1, WType - 1] * 12.0f / I);
+                fa = GlobalData.MinAxial[ii - 1 , WType - 1] / Ae;
+                fb = Math.Abs(GlobalData.MinMom[ii - 1, WType - 1] * 12.0f / Sx);
                 abb3t = fa / Fa + (fb / Fb);
                 abb3max = fb / Ft - fa / Ft;
                 if (abb3max > abb3t)
@@ -700,8 +699,8 @@ namespace MasonryWall.Results
                 // Along the height only net tension counts. Stations in compression score zero.
                 for (iii = 0; iii <= 10; iii++) // check stresses at 11 stations
                 {
-                    fa = GlobalData.LCAxial[iii , ii-1, WType-1] / r; 
-                    fb = Math.Abs(GlobalData.LCMom[iii , ii-1, WType-1]) * 12.0f / I;
+                    fa = GlobalData.LCAxial[iii , ii-1, WType-1] / Ae; 
+                    fb = Math.Abs(GlobalData.LCMom[iii , ii-1, WType-1]) * 12.0f / Sx;
                     ChkBnd = fa - fb;
                     if (ChkBnd < 0)
                     {
@@ -721,8 +720,8 @@ namespace MasonryWall.Results
                 }
                 // Station 10 also gets the full combined check, since the buckling check in
                 // DesignUnReinf reads the axial load there.
-                fa = GlobalData.LCAxial[ 10 , ii - 1 , WType - 1] / r;
-                fb = Math.Abs(GlobalData.LCMom[10 , ii-1, WType-1]) * 12.0f / I;
+                fa = GlobalData.LCAxial[ 10 , ii - 1 , WType - 1] / Ae;
+                fb = Math.Abs(GlobalData.LCMom[10 , ii-1, WType-1]) * 12.0f / Sx;
                 abb3t = (fa / Fa) + (fb / Fb); 
                 abb3max = fb / Ft - fa / Ft;
                 if (abb3max > abb3t)
@@ -1000,15 +999,15 @@ namespace MasonryWall.Results
         public void PrintUnReinf(int WType, int iGroutSpa, bool[] Pr)
         {                 
             float H, t;
-            string temp_Renamed, StressIncr, Emplace = "", TopSteel = "", BotSteel = "", Shr = "", SlNoStr, SlSolidStr, SlTemp = "";
+            string sWallDesign, sPerStrip, sMinVertStl = "", sMinHorizStl = "", sMaxHorizSpac = "", sMinHorizStl2 = "", SlNoStr, SlSolidStr, sNote = "";
             string szTemp, szTemp2;
-            string sAllFv, sAllfb, sAllPts, s45Fv, ft, s45ft;
+            string sAllFv, sIncrFv, sIncrFb, sAllFb, sAllFt, sIncrFt;
             string sTemp;         
             int j, ii;
             try
             {
                 // iGroutSpa is 1-based into URSpa, which DesignUnReinf fills.
-                temp_Renamed = "Grouted Cells @ " + GlobalData.URSpa[iGroutSpa - 1] + " o.c.";
+                sWallDesign = "Grouted Cells @ " + GlobalData.URSpa[iGroutSpa - 1] + " o.c.";
                 // vertical load intensity is not considered in fv, fb, and Fv, Fb                                         
                 int[] iLoadCopy;
                 // The copy taken here is written back at the end, so changes made to iLoadComb
@@ -1026,33 +1025,28 @@ namespace MasonryWall.Results
                 {
                     t = GlobalData.fParapetThick - GlobalData.fFudgeFactor;
                 }
-                // These names do not match their contents. sAllFv holds Fv, s45Fv holds fb and ft
-                // holds Ft1. The print lines below pair them by content, not by name.
                 sAllFv = GlobalData._MWallDocument.Format3(GlobalData.Wall.Fv * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
-                s45Fv = GlobalData._MWallDocument.Format3(GlobalData.Wall.fb * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
-                ft = GlobalData._MWallDocument.Format3(GlobalData.Wall.Ft1 * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
+                sAllFb = GlobalData._MWallDocument.Format3(GlobalData.Wall.fb * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
+                sAllFt = GlobalData._MWallDocument.Format3(GlobalData.Wall.Ft1 * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
                 // Only when fStressIncr exceeds 1.01 do the wind/seismic lines print 4/3 of the
                 // base allowables. Otherwise they repeat the base values.
                 if (GlobalData.fStressIncr > 1.01)
                 { 
-                    sAllfb = GlobalData._MWallDocument.Format3(4.0f * GlobalData.Wall.Fv / 3.0f * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
-                    sAllPts = GlobalData._MWallDocument.Format3(4.0f * GlobalData.Wall.fb / 3.0f * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
-                    s45ft = GlobalData._MWallDocument.Format3(4.0f * GlobalData.Wall.Ft1 / 3.0f * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
+                    sIncrFv = GlobalData._MWallDocument.Format3(4.0f * GlobalData.Wall.Fv / 3.0f * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
+                    sIncrFb = GlobalData._MWallDocument.Format3(4.0f * GlobalData.Wall.fb / 3.0f * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
+                    sIncrFt = GlobalData._MWallDocument.Format3(4.0f * GlobalData.Wall.Ft1 / 3.0f * GlobalData.Unit.Psi, GlobalData.Unit.PsiFmt);
                 }
                 else
                 {
-                    // Here sAllfb holds the shear allowable and sAllPts the bending allowable,
-                    // mirroring the 4/3 branch above.
-                    sAllfb = sAllFv;
-                    sAllPts = s45Fv;
-                    s45ft = ft; 
+                    sIncrFv = sAllFv;
+                    sIncrFb = sAllFb;
+                    sIncrFt = sAllFt; 
                 }
                 GlobalData.sTemp = GlobalData._MWallDocument.Format3(GlobalData.fWallWidth * GlobalData.Unit.Inc, GlobalData.Unit.IncFmt).TrimStart();
-                // Despite its name, StressIncr is the " / <strip width><unit>" suffix marking
-                // per-strip values.
-                StressIncr = " / " + GlobalData.sTemp + GlobalData.Unit.IncStr; 
+                // sPerStrip is the " / <strip width><unit>" suffix marking per-strip values.
+                sPerStrip = " / " + GlobalData.sTemp + GlobalData.Unit.IncStr; 
                 GlobalData.bReinfWall = false;               
-                AnalysisSubs.Instance.MinSteel(ref Emplace, ref TopSteel, ref Shr, ref BotSteel, ref SlTemp, GlobalData.bReinfWall);
+                AnalysisSubs.Instance.MinSteel(ref sMinVertStl, ref sMinHorizStl, ref sMinHorizStl2, ref sMaxHorizSpac, ref sNote, GlobalData.bReinfWall);
                 if (GlobalData.UnitsType == 3) // Metric Units
                 {
                     GlobalData.sTemp = "(VQ/Ib)"; 
@@ -1094,11 +1088,11 @@ namespace MasonryWall.Results
                     FormatSummaryUnReinf(WType, ref GlobalData.Reslt1, ref GlobalData.Reslt1Text, ref GlobalData.Reslt2, ref GlobalData.Reslt2Text);
                     MWPrint.Instance.PrintLine("DESIGN LOADS:");
                     MWPrint.Instance.sDash();
-                    MWPrint.Instance.PrintLine("Moment,           Ms = " + GlobalData.Reslt1[3, 1] + GlobalData.Unit.FtLbStr + StressIncr);
-                    MWPrint.Instance.PrintLine("Axial Load,       Ps = " + GlobalData.Reslt1[4, 1] + GlobalData.Unit.LbfStr + StressIncr);
+                    MWPrint.Instance.PrintLine("Moment,           Ms = " + GlobalData.Reslt1[3, 1] + GlobalData.Unit.FtLbStr + sPerStrip);
+                    MWPrint.Instance.PrintLine("Axial Load,       Ps = " + GlobalData.Reslt1[4, 1] + GlobalData.Unit.LbfStr + sPerStrip);
                     MWPrint.Instance.PrintLine("Load Combination     = " + GlobalData.Reslt1[5, 1]); 
                     MWPrint.Instance.NewLine();
-                    MWPrint.Instance.PrintLine("Max. Shear,       Vs = " + GlobalData.Reslt1[7, 1] + GlobalData.Unit.LbfStr + StressIncr);
+                    MWPrint.Instance.PrintLine("Max. Shear,       Vs = " + GlobalData.Reslt1[7, 1] + GlobalData.Unit.LbfStr + sPerStrip);
                     MWPrint.Instance.PrintLine("Load Combination     = " + GlobalData.Reslt1[8, 1]); 
                     MWPrint.Instance.NewLine();
                     MWPrint.Instance.NewLine();
@@ -1120,25 +1114,25 @@ namespace MasonryWall.Results
                     {
                         szTemp2 = "Seismic Force, (IBC 2000 1621.1.4)       Fp =";
                     }                  
-                    MWPrint.Instance.PrintLine(szTemp2 + GlobalData.Reslt1[3, 0] + GlobalData.Unit.PlfFStr + StressIncr);                    
+                    MWPrint.Instance.PrintLine(szTemp2 + GlobalData.Reslt1[3, 0] + GlobalData.Unit.PlfFStr + sPerStrip);                    
                     MWPrint.Instance.NewLine(); 
-                    MWPrint.Instance.PrintLine("Minimum Area of Steel, Vertical Reinf.      = " + Emplace + StressIncr); //  vertical load is not intensity factored
-                    MWPrint.Instance.PrintLine("Minimum Area of Steel, Horiz. Reinf.        = " + TopSteel); 
-                    MWPrint.Instance.PrintLine(BotSteel); 
-                    MWPrint.Instance.PrintLine(Shr); 
+                    MWPrint.Instance.PrintLine("Minimum Area of Steel, Vertical Reinf.      = " + sMinVertStl + sPerStrip); //  vertical load is not intensity factored
+                    MWPrint.Instance.PrintLine("Minimum Area of Steel, Horiz. Reinf.        = " + sMinHorizStl); 
+                    MWPrint.Instance.PrintLine(sMaxHorizSpac); 
+                    MWPrint.Instance.PrintLine(sMinHorizStl2); 
                     // MinSteel uses a single space to mark an empty extra line.
-                    if (SlTemp != " ")
+                    if (sNote != " ")
                     {
-                        MWPrint.Instance.PrintLine(SlTemp);                                               
+                        MWPrint.Instance.PrintLine(sNote);                                               
                     }                    
                     MWPrint.Instance.NewLine(); 
                     MWPrint.Instance.PrintLine("All. Bending Stress, Fb:   " + GlobalData.LC1DLF + " * DL + LL Only = " 
-                    + s45Fv + GlobalData.Unit.PsiStr); 
-                    MWPrint.Instance.PrintLine("                             Wind / Seismic = " + sAllPts + GlobalData.Unit.PsiStr); 
-                    MWPrint.Instance.PrintLine("All. Tensile Stress,   Ft: " + GlobalData.LC1DLF + " * DL + LL Only = " + ft + GlobalData.Unit.PsiStr); 
-                    MWPrint.Instance.PrintLine("                             Wind / Seismic = " + s45ft + GlobalData.Unit.PsiStr); 
+                    + sAllFb + GlobalData.Unit.PsiStr); 
+                    MWPrint.Instance.PrintLine("                             Wind / Seismic = " + sIncrFb + GlobalData.Unit.PsiStr); 
+                    MWPrint.Instance.PrintLine("All. Tensile Stress,   Ft: " + GlobalData.LC1DLF + " * DL + LL Only = " + sAllFt + GlobalData.Unit.PsiStr); 
+                    MWPrint.Instance.PrintLine("                             Wind / Seismic = " + sIncrFt + GlobalData.Unit.PsiStr); 
                     MWPrint.Instance.PrintLine("All. Shear Stress,     Fv: " + GlobalData.LC1DLF + " * DL + LL Only = " + sAllFv + GlobalData.Unit.PsiStr); 
-                    MWPrint.Instance.PrintLine("                             Wind / Seismic = " + sAllfb + GlobalData.Unit.PsiStr); 
+                    MWPrint.Instance.PrintLine("                             Wind / Seismic = " + sIncrFv + GlobalData.Unit.PsiStr); 
                     MWPrint.Instance.NewLine(); 
                     MWPrint.Instance.PrintLine("DESIGN RESULTS:"); 
                     MWPrint.Instance.sDash(); 
@@ -1189,7 +1183,7 @@ namespace MasonryWall.Results
                             MWPrint.Instance.sDash();
                             MWPrint.Instance.NewLine();
                             MWPrint.Instance.PrintLine("       LOAD COMBINATION :  " + GlobalData.sLCName);
-                            MWPrint.Instance.PrintLine("            WALL DESIGN :  " + temp_Renamed); 
+                            MWPrint.Instance.PrintLine("            WALL DESIGN :  " + sWallDesign); 
                             MWPrint.Instance.NewLine();
                             MWPrint.Instance.NewLine();
                             MWPrint.Instance.PrintLine(SlNoStr); 
@@ -1211,15 +1205,15 @@ namespace MasonryWall.Results
                             MWPrint.Instance.NewLine();
                             MWPrint.Instance.PrintLine("WALL PROPERTIES:");
                             MWPrint.Instance.sDash();
-                            MWPrint.Instance.PrintLine("Effective Flange Width,              bf = " + GlobalData.LCReslt2[1, 0] + GlobalData.Unit.IncStr + StressIncr); 
-                            MWPrint.Instance.PrintLine("Effective Grouted Core Width,        b' = " + GlobalData.LCReslt2[2, 0] + GlobalData.Unit.IncStr + StressIncr); 
-                            MWPrint.Instance.PrintLine("Solid Masonry Area,                  Ae = " + GlobalData.LCReslt2[4, 0] + GlobalData.Unit.IncStr + "^2" + StressIncr); 
-                            MWPrint.Instance.PrintLine("Gross Moment of Inertia,             Ig = " + GlobalData.LCReslt2[5, 0] + GlobalData.Unit.IncStr + "^4" + StressIncr);                       
-                            MWPrint.Instance.PrintLine("Section Modulus,         S = 2 * Ig / t = " + GlobalData.LCReslt2[6, 0] + GlobalData.Unit.IncStr + "^3"+StressIncr);
+                            MWPrint.Instance.PrintLine("Effective Flange Width,              bf = " + GlobalData.LCReslt2[1, 0] + GlobalData.Unit.IncStr + sPerStrip); 
+                            MWPrint.Instance.PrintLine("Effective Grouted Core Width,        b' = " + GlobalData.LCReslt2[2, 0] + GlobalData.Unit.IncStr + sPerStrip); 
+                            MWPrint.Instance.PrintLine("Solid Masonry Area,                  Ae = " + GlobalData.LCReslt2[4, 0] + GlobalData.Unit.IncStr + "^2" + sPerStrip); 
+                            MWPrint.Instance.PrintLine("Gross Moment of Inertia,             Ig = " + GlobalData.LCReslt2[5, 0] + GlobalData.Unit.IncStr + "^4" + sPerStrip);                       
+                            MWPrint.Instance.PrintLine("Section Modulus,         S = 2 * Ig / t = " + GlobalData.LCReslt2[6, 0] + GlobalData.Unit.IncStr + "^3"+sPerStrip);
                             GlobalData.sTemp = GlobalData._MWallDocument.Format3(LCRadOfGy * GlobalData.Unit.Inc, "#0.000");
-                            MWPrint.Instance.PrintLine("Radius of Gyration,                   r = " + GlobalData.sTemp + GlobalData.Unit.IncStr + StressIncr);
+                            MWPrint.Instance.PrintLine("Radius of Gyration,                   r = " + GlobalData.sTemp + GlobalData.Unit.IncStr + sPerStrip);
                             MWPrint.Instance.PrintLine("Slenderness Factor,                h'/r = " + GlobalData._MWallDocument.Format3(LCHbyR, "##0.00"));
-                            MWPrint.Instance.PrintLine("Critical Buckling Load,              Pe = " + GlobalData.LCReslt2[1, 1] + GlobalData.Unit.LbfStr + StressIncr);
+                            MWPrint.Instance.PrintLine("Critical Buckling Load,              Pe = " + GlobalData.LCReslt2[1, 1] + GlobalData.Unit.LbfStr + sPerStrip);
                             MWPrint.Instance.NewLine();
                             MWPrint.Instance.NewLine();
                             MWPrint.Instance.PrintLine("ALLOWABLE STRESSES:");
