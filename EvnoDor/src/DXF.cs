@@ -432,7 +432,7 @@ namespace EvnoDor
             pline(x_min, 0, x_max, 0);
 
             for (i = 0; i < 10; ++i)
-                pline((double)(i * (x_max - x_min) / 10), -.02f * y_max, (double)(i * (x_max - x_min) / 10), .02f * y_max);
+                pline(i * (x_max - x_min) / 10, -.02f * y_max, i * (x_max - x_min) / 10, .02f * y_max);
 
             // The Y axis is drawn at x = x_max.
             pline(x_max, y_min, x_max, y_max);

@@ -445,7 +445,7 @@ namespace EvnoDor
                 return this.g_ERROR = false;
             double slope, dx, dy;
 
-            dx = dy = (double)0.1F;
+            dx = dy = 0.1F;
             if (((x2 < xmin - dx) && (x1 < xmin - dx)) ||
                 ((x2 > xmax + dx) && (x1 > xmax + dx)))
                 return this.g_ERROR = false;

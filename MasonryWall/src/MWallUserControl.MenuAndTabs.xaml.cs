@@ -503,12 +503,12 @@ namespace MasonryWall
         /// </summary>
         private void Button_Help_Click(object sender, RoutedEventArgs e)
         {
-            object path = System.Windows.Forms.Application.StartupPath.ToString() + "\\MasonryWall.pdf";
+            string path = System.Windows.Forms.Application.StartupPath + "\\MasonryWall.pdf";
 
-            if (System.IO.File.Exists(Convert.ToString(path)))
+            if (System.IO.File.Exists(path))
             {
                 var info = new ProcessStartInfo();
-                info.FileName = (string)path;
+                info.FileName = path;
                 info.UseShellExecute = true;
                 Process.Start(info);
             }

@@ -190,12 +190,12 @@ namespace MasonryWall
          */
         private void IsbReinfWall()
         {
-            if (DC_optReinforcedWall.IsChecked == (bool)true)
+            if (DC_optReinforcedWall.IsChecked == true)
             {
                 GlobalData.bReinfWall = true;
                 isDone = false;
             }
-            else if (DC_optUnreinforcedWall.IsChecked == (bool)true)
+            else if (DC_optUnreinforcedWall.IsChecked == true)
             {
                 GlobalData.bReinfWall = false;
                 isDone = false;
@@ -359,12 +359,12 @@ namespace MasonryWall
 
         private void S_Wall_Checked(object sender, RoutedEventArgs e)
         {
-            if (S_optMainWall.IsChecked == (bool)true)
+            if (S_optMainWall.IsChecked == true)
             {
                 isDone = false;
                 GetSolveResult(((TabItem)GlobalData.tabctrlResult.SelectedItem).Name.ToString());
             }
-            else if (S_optParapet.IsChecked == (bool)true)
+            else if (S_optParapet.IsChecked == true)
             {
                 // Parapet results exist only when the parapet height is positive. Otherwise the
                 // selection goes back to the main wall, and that change raises Checked again for

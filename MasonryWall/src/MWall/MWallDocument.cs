@@ -760,7 +760,7 @@ namespace MasonryWall.MWall
                     GlobalData.iPercentFixed = Convert.ToInt32(ReplaceInvalidData(fp.ReadLine()));
                     GlobalData.DefaultUnitsType = Convert.ToInt32(ReplaceInvalidData(fp.ReadLine()));
 
-                    GlobalData.fStressIncr = (float)Convert.ToSingle(ReplaceInvalidData(fp.ReadLine()));
+                    GlobalData.fStressIncr = Convert.ToSingle(ReplaceInvalidData(fp.ReadLine()));
                     GlobalData.bUserEdit = Convert.ToBoolean(ReplaceInvalidData(fp.ReadLine()));
 
                     for (i = 0; i <= 4; i++)

@@ -47,7 +47,7 @@ namespace MasonryWall.MWall
         public static float FvStress(float fFm)
         {
             // A negative fFm gives NaN. NaN fails the > 50 test, so it is returned as is.
-            GlobalData.fTemp = (float)Math.Sqrt((double)fFm);
+            GlobalData.fTemp = (float)Math.Sqrt(fFm);
             if (GlobalData.fTemp > 50f)
             {
                 GlobalData.fTemp=50.0F;

@@ -777,7 +777,7 @@ namespace MasonryWall.Results
                                         // both carry the same strength.
                                         x1 = 10300;
                                         x = 10300;
-                                        x2 = (float)10300.01;
+                                        x2 = 10300.01f;
                                         y12 = 3000;
                                         y22 = 3000;
                                     }
@@ -837,7 +837,7 @@ namespace MasonryWall.Results
                                     {
                                         x1 = 13200;
                                         x = 13200;
-                                        x2 = (float)13200.01;
+                                        x2 = 13200.01f;
                                         y12 = 4000;
                                         y22 = 4000;
                                     }
@@ -885,7 +885,7 @@ namespace MasonryWall.Results
                                     {
                                         x1 = 5250;
                                         x = 5250;
-                                        x2 = (float)5250.01;
+                                        x2 = 5250.01f;
                                         y12 = 3000;
                                         y22 = 3000;
                                     }
@@ -929,7 +929,7 @@ namespace MasonryWall.Results
                                     {
                                         x1 = 4800;
                                         x = 4800;
-                                        x2 = (float)4800.01;
+                                        x2 = 4800.01f;
                                         y12 = 3000;
                                         y22 = 3000;
                                     }
@@ -984,7 +984,7 @@ namespace MasonryWall.Results
                                     {
                                         x1 = 13000;
                                         x = 13000;
-                                        x2 = (float)13000.01;
+                                        x2 = 13000.01f;
                                         y12 = 3000;
                                         y22 = 3000;
                                     }
@@ -1044,7 +1044,7 @@ namespace MasonryWall.Results
                                     {
                                         x1 = 14400;
                                         x = 14400;
-                                        x2 = (float)14400.01;
+                                        x2 = 14400.01f;
                                         y12 = 4000;
                                         y22 = 4000;
                                     }
@@ -1093,7 +1093,7 @@ namespace MasonryWall.Results
                                     {
                                         x1 = 5250;
                                         x = 5250;
-                                        x2 = (float)5250.01;
+                                        x2 = 5250.01f;
                                         y12 = 3000;
                                         y22 = 3000;
                                     }
@@ -1137,7 +1137,7 @@ namespace MasonryWall.Results
                                     {
                                         x1 = 4800;
                                         x = 4800;
-                                        x2 = (float)4800.01;
+                                        x2 = 4800.01f;
                                         y12 = 3000;
                                         y22 = 3000;
                                     }
