@@ -290,9 +290,9 @@ namespace MasonryWall
                 // holds.
                 if (GlobalData.bDemo == true)
                 {
-                    GlobalData.C_dbData[0].Text = Convert.ToString(15);
-                    GlobalData.C_dbData[1].Text = Convert.ToString(8);
-                    GlobalData.C_dbData[32].Text = Convert.ToString(18);
+                    GlobalData.C_dbData[GlobalData.WALL_HT].Text = Convert.ToString(15);
+                    GlobalData.C_dbData[GlobalData.WALL_THICK].Text = Convert.ToString(8);
+                    GlobalData.C_dbData[GlobalData.FS_FLD].Text = Convert.ToString(18);
                 }
 
 

@@ -31,13 +31,13 @@ namespace MasonryWall
 				// C_dbData, C_lbldbData and C_LabelsUnits share one index per input, so a value
 				// box, its caption and its unit label must keep the same number across all three
 				// arrays.
-				GlobalData.C_dbData[0] = W_txtWallHeight;
-				GlobalData.C_dbData[1] = W_txtNominalWallThickness;
-				GlobalData.C_dbData[2] = W_txtDepthToWall;
-				GlobalData.C_dbData[3] = W_txtParapetHeight;
-				GlobalData.C_dbData[4] = W_txtNominalParapetThickness;
-				GlobalData.C_dbData[5] = W_txtDepthToParapet;
-				GlobalData.C_dbData[6] = W_txtDesignStripWidth;
+				GlobalData.C_dbData[GlobalData.WALL_HT] = W_txtWallHeight;
+				GlobalData.C_dbData[GlobalData.WALL_THICK] = W_txtNominalWallThickness;
+				GlobalData.C_dbData[GlobalData.WALL_CGS] = W_txtDepthToWall;
+				GlobalData.C_dbData[GlobalData.PARAPET_HT] = W_txtParapetHeight;
+				GlobalData.C_dbData[GlobalData.PARAPET_THICK] = W_txtNominalParapetThickness;
+				GlobalData.C_dbData[GlobalData.PARAPET_CGS] = W_txtDepthToParapet;
+				GlobalData.C_dbData[GlobalData.WALL_WIDTH] = W_txtDesignStripWidth;
 				GlobalData.optGroutSpacing[0] = W_optGSPartial;
 				GlobalData.optGroutSpacing[1] = W_optGSSolid;
 				GlobalData.optReinfLayers[0] = W_optRLOneLayer;
@@ -69,18 +69,18 @@ namespace MasonryWall
 				GlobalData.chkStressIncr = LCO_chkIncreaseAllowable;
 
 				// Loads 
-				GlobalData.C_dbData[7] = L_txtWallWeight;
-				GlobalData.C_dbData[8] = L_txtFloorRoofLoad;
-				GlobalData.C_dbData[9] = L_txtFRLive;
-				GlobalData.C_dbData[10] = L_txtFREccentricity;
-				GlobalData.C_dbData[11] = L_txtAdditionalVerticalLoad;
-				GlobalData.C_dbData[12] = L_txtAVLLive;
-				GlobalData.C_dbData[13] = L_txtAVLEccentricity;
-				GlobalData.C_dbData[14] = L_txtAVLVerticalDistance;
-				GlobalData.C_dbData[15] = L_txtEquivFluidPressureLoad;
-				GlobalData.C_dbData[16] = L_txtEFPVerticalDistance;
-				GlobalData.C_dbData[17] = L_txtShortPeriodSpectral;
-				GlobalData.C_dbData[18] = L_txtVeneerWeight;
+				GlobalData.C_dbData[GlobalData.WALL_WEIGHT] = L_txtWallWeight;
+				GlobalData.C_dbData[GlobalData.FLOOR_DL] = L_txtFloorRoofLoad;
+				GlobalData.C_dbData[GlobalData.FLOOR_LL] = L_txtFRLive;
+				GlobalData.C_dbData[GlobalData.FLOOR_ECC] = L_txtFREccentricity;
+				GlobalData.C_dbData[GlobalData.ADDL_DL] = L_txtAdditionalVerticalLoad;
+				GlobalData.C_dbData[GlobalData.ADDL_LL] = L_txtAVLLive;
+				GlobalData.C_dbData[GlobalData.ADDL_ECC] = L_txtAVLEccentricity;
+				GlobalData.C_dbData[GlobalData.ADDL_Y2] = L_txtAVLVerticalDistance;
+				GlobalData.C_dbData[GlobalData.EFP_LOAD] = L_txtEquivFluidPressureLoad;
+				GlobalData.C_dbData[GlobalData.EFP_X2] = L_txtEFPVerticalDistance;
+				GlobalData.C_dbData[GlobalData.Ss] = L_txtShortPeriodSpectral;
+				GlobalData.C_dbData[GlobalData.VENEER_WT] = L_txtVeneerWeight;
 				// Index 35 sits past the material entries (31 to 34) and has no matching caption
 				// or unit label, so code that walks the label arrays in step with C_dbData must
 				// stop before it.
@@ -141,27 +141,27 @@ namespace MasonryWall
 				GlobalData.C_txtMaximumShellThickness = M_txtMaximumShellThickness;
 				GlobalData.optReinforcedType[0] = DC_optReinforcedWall;
 				GlobalData.optReinforcedType[1] = DC_optUnreinforcedWall;
-				GlobalData.C_dbData[19] = M_txtMasonryUnitStrength;
-				GlobalData.C_dbData[20] = M_txtCompressiveStrength;
-				GlobalData.C_dbData[21] = M_txtFlexuralStress;
-				GlobalData.C_dbData[22] = M_txtShearStress;
-				GlobalData.C_dbData[23] = M_txtTension;
-				GlobalData.C_dbData[24] = M_txtSolidGrout;
-				GlobalData.C_dbData[25] = M_txtElasticity;
-				GlobalData.C_dbData[26] = M_txtModularRatio;
-				GlobalData.C_dbData[27] = M_txtGroutedCellAndWebWidthSum;
-				GlobalData.C_dbData[28] = M_txtMasonryNominalLength;
-				GlobalData.C_dbData[29] = M_txtShellThickness;
-				GlobalData.C_dbData[30] = M_txtNominalAndActualThicknessDiff;
+				GlobalData.C_dbData[GlobalData.FM_UNIT] = M_txtMasonryUnitStrength;
+				GlobalData.C_dbData[GlobalData.FM_FLD] = M_txtCompressiveStrength;
+				GlobalData.C_dbData[GlobalData.FB_FLD] = M_txtFlexuralStress;
+				GlobalData.C_dbData[GlobalData.FV_FLD] = M_txtShearStress;
+				GlobalData.C_dbData[GlobalData.FT1_FLD] = M_txtTension;
+				GlobalData.C_dbData[GlobalData.FT2_FLD] = M_txtSolidGrout;
+				GlobalData.C_dbData[GlobalData.EM_FLD] = M_txtElasticity;
+				GlobalData.C_dbData[GlobalData.MOD_RATIO] = M_txtModularRatio;
+				GlobalData.C_dbData[GlobalData.CELL_WIDTH] = M_txtGroutedCellAndWebWidthSum;
+				GlobalData.C_dbData[GlobalData.UNIT_LENGTH] = M_txtMasonryNominalLength;
+				GlobalData.C_dbData[GlobalData.SHELL_THICK] = M_txtShellThickness;
+				GlobalData.C_dbData[GlobalData.FUDGE_FACTOR] = M_txtNominalAndActualThicknessDiff;
 				GlobalData.optUpdate[0] = M_optAutoMode;
 				GlobalData.optUpdate[1] = M_optEditMode;
 
 
 				// Material Property 
-				GlobalData.C_dbData[31] = Mat_txtSteelYieldStrength;
-				GlobalData.C_dbData[32] = Mat_txtSteelStress;
-				GlobalData.C_dbData[33] = Mat_txtElasticityModulus;
-				GlobalData.C_dbData[34] = Mat_txtMinSteelRatio;
+				GlobalData.C_dbData[GlobalData.FY_FLD] = Mat_txtSteelYieldStrength;
+				GlobalData.C_dbData[GlobalData.FS_FLD] = Mat_txtSteelStress;
+				GlobalData.C_dbData[GlobalData.ES_FLD] = Mat_txtElasticityModulus;
+				GlobalData.C_dbData[GlobalData.MIN_STEEL] = Mat_txtMinSteelRatio;
 
 				// Solving the problem.
 				GlobalData.optOutputType[0] = S_optMainWall;
@@ -170,80 +170,80 @@ namespace MasonryWall
 				GlobalData.cboRebarDesign = cboRebarDesign;
 
 				//Material labels
-				GlobalData.C_lbldbData[0] = W_lblWallHeight;
-				GlobalData.C_lbldbData[1] = W_lblNominalWallThickness;
-				GlobalData.C_lbldbData[2] = W_lblDepthToWall;
-				GlobalData.C_lbldbData[3] = W_lblParapetHeight;
-				GlobalData.C_lbldbData[4] = W_lblNominalParapetThickness;
-				GlobalData.C_lbldbData[5] = W_lblDepthToParapet;
-				GlobalData.C_lbldbData[6] = W_lblDesignStripWidth;
-				GlobalData.C_lbldbData[7] = L_lblWallWeight;
-				GlobalData.C_lbldbData[8] = L_lblFloorRoofLoad;
-				GlobalData.C_lbldbData[9] = L_lblFRLive;
-				GlobalData.C_lbldbData[10] = L_lblFREccentricity;
-				GlobalData.C_lbldbData[11] = L_lblAdditionalVerticalLoad;
-				GlobalData.C_lbldbData[12] = L_lblAVLLive;
-				GlobalData.C_lbldbData[13] = L_lblAVLEccentricity;
-				GlobalData.C_lbldbData[14] = L_lblAVLVerticalDistance;
-				GlobalData.C_lbldbData[15] = L_lblEquivFluidPressure;
-				GlobalData.C_lbldbData[16] = L_lblEFPVerticalDistance;
-				GlobalData.C_lbldbData[17] = L_lblShortPeriodSpectral;
-				GlobalData.C_lbldbData[18] = L_lblVeneerWeight;
-				GlobalData.C_lbldbData[19] = M_lblMasonryUnitStrength;
-				GlobalData.C_lbldbData[20] = M_lblCompressiveStrength;
-				GlobalData.C_lbldbData[21] = M_lblFlexuralStress;
-				GlobalData.C_lbldbData[22] = M_lblShearStress;
-				GlobalData.C_lbldbData[23] = M_lblTension;
-				GlobalData.C_lbldbData[24] = M_lblSolidGrout;
-				GlobalData.C_lbldbData[25] = M_lblElasticity;
-				GlobalData.C_lbldbData[26] = M_lblModularRatio;
-				GlobalData.C_lbldbData[27] = M_lblGroutedCellAndWebWidthSum;
-				GlobalData.C_lbldbData[28] = M_lblMasonryNominalLength;
-				GlobalData.C_lbldbData[29] = M_lblShellThickness;
-				GlobalData.C_lbldbData[30] = M_lblNominalAndActualThicknessDiff;
-				GlobalData.C_lbldbData[31] = Mat_lblSteelYieldStrength;
-				GlobalData.C_lbldbData[32] = Mat_lblSteelStress;
-				GlobalData.C_lbldbData[33] = Mat_lblElasticityModulus;
-				GlobalData.C_lbldbData[34] = Mat_lblMinSteelRatio;
+				GlobalData.C_lbldbData[GlobalData.WALL_HT] = W_lblWallHeight;
+				GlobalData.C_lbldbData[GlobalData.WALL_THICK] = W_lblNominalWallThickness;
+				GlobalData.C_lbldbData[GlobalData.WALL_CGS] = W_lblDepthToWall;
+				GlobalData.C_lbldbData[GlobalData.PARAPET_HT] = W_lblParapetHeight;
+				GlobalData.C_lbldbData[GlobalData.PARAPET_THICK] = W_lblNominalParapetThickness;
+				GlobalData.C_lbldbData[GlobalData.PARAPET_CGS] = W_lblDepthToParapet;
+				GlobalData.C_lbldbData[GlobalData.WALL_WIDTH] = W_lblDesignStripWidth;
+				GlobalData.C_lbldbData[GlobalData.WALL_WEIGHT] = L_lblWallWeight;
+				GlobalData.C_lbldbData[GlobalData.FLOOR_DL] = L_lblFloorRoofLoad;
+				GlobalData.C_lbldbData[GlobalData.FLOOR_LL] = L_lblFRLive;
+				GlobalData.C_lbldbData[GlobalData.FLOOR_ECC] = L_lblFREccentricity;
+				GlobalData.C_lbldbData[GlobalData.ADDL_DL] = L_lblAdditionalVerticalLoad;
+				GlobalData.C_lbldbData[GlobalData.ADDL_LL] = L_lblAVLLive;
+				GlobalData.C_lbldbData[GlobalData.ADDL_ECC] = L_lblAVLEccentricity;
+				GlobalData.C_lbldbData[GlobalData.ADDL_Y2] = L_lblAVLVerticalDistance;
+				GlobalData.C_lbldbData[GlobalData.EFP_LOAD] = L_lblEquivFluidPressure;
+				GlobalData.C_lbldbData[GlobalData.EFP_X2] = L_lblEFPVerticalDistance;
+				GlobalData.C_lbldbData[GlobalData.Ss] = L_lblShortPeriodSpectral;
+				GlobalData.C_lbldbData[GlobalData.VENEER_WT] = L_lblVeneerWeight;
+				GlobalData.C_lbldbData[GlobalData.FM_UNIT] = M_lblMasonryUnitStrength;
+				GlobalData.C_lbldbData[GlobalData.FM_FLD] = M_lblCompressiveStrength;
+				GlobalData.C_lbldbData[GlobalData.FB_FLD] = M_lblFlexuralStress;
+				GlobalData.C_lbldbData[GlobalData.FV_FLD] = M_lblShearStress;
+				GlobalData.C_lbldbData[GlobalData.FT1_FLD] = M_lblTension;
+				GlobalData.C_lbldbData[GlobalData.FT2_FLD] = M_lblSolidGrout;
+				GlobalData.C_lbldbData[GlobalData.EM_FLD] = M_lblElasticity;
+				GlobalData.C_lbldbData[GlobalData.MOD_RATIO] = M_lblModularRatio;
+				GlobalData.C_lbldbData[GlobalData.CELL_WIDTH] = M_lblGroutedCellAndWebWidthSum;
+				GlobalData.C_lbldbData[GlobalData.UNIT_LENGTH] = M_lblMasonryNominalLength;
+				GlobalData.C_lbldbData[GlobalData.SHELL_THICK] = M_lblShellThickness;
+				GlobalData.C_lbldbData[GlobalData.FUDGE_FACTOR] = M_lblNominalAndActualThicknessDiff;
+				GlobalData.C_lbldbData[GlobalData.FY_FLD] = Mat_lblSteelYieldStrength;
+				GlobalData.C_lbldbData[GlobalData.FS_FLD] = Mat_lblSteelStress;
+				GlobalData.C_lbldbData[GlobalData.ES_FLD] = Mat_lblElasticityModulus;
+				GlobalData.C_lbldbData[GlobalData.MIN_STEEL] = Mat_lblMinSteelRatio;
 
 				//Material Units
 
-				GlobalData.C_LabelsUnits[0] = W_lblWallHeightUnit;
-				GlobalData.C_LabelsUnits[1] = W_lblNominalWallThicknessUnit;
-				GlobalData.C_LabelsUnits[2] = W_lblDepthToWallUnit;
-				GlobalData.C_LabelsUnits[3] = W_lblParapetHeightUnit;
-				GlobalData.C_LabelsUnits[4] = W_lblNominalParapetThicknessUnit;
-				GlobalData.C_LabelsUnits[5] = W_lblDepthToParapetUnit;
-				GlobalData.C_LabelsUnits[6] = W_lblDesignStripWidthUnit;
-				GlobalData.C_LabelsUnits[7] = L_lblWallWeightUnit;
-				GlobalData.C_LabelsUnits[8] = L_lblFloorRoofLoadUnit;
-				GlobalData.C_LabelsUnits[9] = L_lblFRLiveUnit;
-				GlobalData.C_LabelsUnits[10] = L_lblFREccentricityUnit;
-				GlobalData.C_LabelsUnits[11] = L_lblAdditionalVerticalLoadUnit;
-				GlobalData.C_LabelsUnits[12] = L_lblAVLLiveUnit;
-				GlobalData.C_LabelsUnits[13] = L_lblAVLEccentricityUnit;
-				GlobalData.C_LabelsUnits[14] = L_lblAVLVerticalDistanceUnit;
-				GlobalData.C_LabelsUnits[15] = L_lblEquivFluidPressureUnit;
-				GlobalData.C_LabelsUnits[16] = L_lblEFPVerticalDistanceUnit;
-				GlobalData.C_LabelsUnits[17] = L_lblShortPeriodSpectralUnit;
-				GlobalData.C_LabelsUnits[18] = L_lblVeneerWeightUnit;
-				GlobalData.C_LabelsUnits[19] = M_lblMasonryUnitStrengthUnit;
-				GlobalData.C_LabelsUnits[20] = M_lblCompressiveStrengthUnit;
-				GlobalData.C_LabelsUnits[21] = M_lblFlexuralStressUnit;
-				GlobalData.C_LabelsUnits[22] = M_lblShearStressUnit;
-				GlobalData.C_LabelsUnits[23] = M_lblTensionUnit;
-				GlobalData.C_LabelsUnits[24] = M_lblSolidGroutUnit;
-				GlobalData.C_LabelsUnits[25] = M_lblElasticityUnit;
-				GlobalData.C_LabelsUnits[26] = M_lblModularRatioUnit;
-				GlobalData.C_LabelsUnits[27] = M_lblGroutedCellAndWebWidthSumUnit;
-				GlobalData.C_LabelsUnits[28] = M_lblMasonryNominalLengthUnit;
-				GlobalData.C_LabelsUnits[29] = M_lblShellThicknessUnit;
-				GlobalData.C_LabelsUnits[30] = M_lblNominalAndActualThicknessDiffUnit;
-				GlobalData.C_LabelsUnits[31] = Mat_lblSteelYieldStrengthUnit;
-				GlobalData.C_LabelsUnits[32] = Mat_lblSteelStressUnit;
+				GlobalData.C_LabelsUnits[GlobalData.WALL_HT] = W_lblWallHeightUnit;
+				GlobalData.C_LabelsUnits[GlobalData.WALL_THICK] = W_lblNominalWallThicknessUnit;
+				GlobalData.C_LabelsUnits[GlobalData.WALL_CGS] = W_lblDepthToWallUnit;
+				GlobalData.C_LabelsUnits[GlobalData.PARAPET_HT] = W_lblParapetHeightUnit;
+				GlobalData.C_LabelsUnits[GlobalData.PARAPET_THICK] = W_lblNominalParapetThicknessUnit;
+				GlobalData.C_LabelsUnits[GlobalData.PARAPET_CGS] = W_lblDepthToParapetUnit;
+				GlobalData.C_LabelsUnits[GlobalData.WALL_WIDTH] = W_lblDesignStripWidthUnit;
+				GlobalData.C_LabelsUnits[GlobalData.WALL_WEIGHT] = L_lblWallWeightUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FLOOR_DL] = L_lblFloorRoofLoadUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FLOOR_LL] = L_lblFRLiveUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FLOOR_ECC] = L_lblFREccentricityUnit;
+				GlobalData.C_LabelsUnits[GlobalData.ADDL_DL] = L_lblAdditionalVerticalLoadUnit;
+				GlobalData.C_LabelsUnits[GlobalData.ADDL_LL] = L_lblAVLLiveUnit;
+				GlobalData.C_LabelsUnits[GlobalData.ADDL_ECC] = L_lblAVLEccentricityUnit;
+				GlobalData.C_LabelsUnits[GlobalData.ADDL_Y2] = L_lblAVLVerticalDistanceUnit;
+				GlobalData.C_LabelsUnits[GlobalData.EFP_LOAD] = L_lblEquivFluidPressureUnit;
+				GlobalData.C_LabelsUnits[GlobalData.EFP_X2] = L_lblEFPVerticalDistanceUnit;
+				GlobalData.C_LabelsUnits[GlobalData.Ss] = L_lblShortPeriodSpectralUnit;
+				GlobalData.C_LabelsUnits[GlobalData.VENEER_WT] = L_lblVeneerWeightUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FM_UNIT] = M_lblMasonryUnitStrengthUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FM_FLD] = M_lblCompressiveStrengthUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FB_FLD] = M_lblFlexuralStressUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FV_FLD] = M_lblShearStressUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FT1_FLD] = M_lblTensionUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FT2_FLD] = M_lblSolidGroutUnit;
+				GlobalData.C_LabelsUnits[GlobalData.EM_FLD] = M_lblElasticityUnit;
+				GlobalData.C_LabelsUnits[GlobalData.MOD_RATIO] = M_lblModularRatioUnit;
+				GlobalData.C_LabelsUnits[GlobalData.CELL_WIDTH] = M_lblGroutedCellAndWebWidthSumUnit;
+				GlobalData.C_LabelsUnits[GlobalData.UNIT_LENGTH] = M_lblMasonryNominalLengthUnit;
+				GlobalData.C_LabelsUnits[GlobalData.SHELL_THICK] = M_lblShellThicknessUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FUDGE_FACTOR] = M_lblNominalAndActualThicknessDiffUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FY_FLD] = Mat_lblSteelYieldStrengthUnit;
+				GlobalData.C_LabelsUnits[GlobalData.FS_FLD] = Mat_lblSteelStressUnit;
 				// The unit list stops at 33, while C_lbldbData and C_dbData go on to 34, so
 				// Mat_lblMinSteelRatio has no unit label slot.
-				GlobalData.C_LabelsUnits[33] = Mat_lblElasticityModulusUnit;
+				GlobalData.C_LabelsUnits[GlobalData.ES_FLD] = Mat_lblElasticityModulusUnit;
 
 				GlobalData.tabctrlResult = tabctrlResult;
 			}

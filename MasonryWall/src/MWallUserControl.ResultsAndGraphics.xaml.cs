@@ -669,7 +669,7 @@ namespace MasonryWall
                 // Drawing needs a load type and positive values in the first three C_dbData
                 // fields. Convert.ToSingle throws on non-numeric text, and that exception is
                 // rethrown to the caller.
-                if ((GlobalData.sLoadType != null && GlobalData.sLoadType.Length != 0) && Convert.ToSingle(GlobalData.C_dbData[0].Text.ToString()) > 0 && Convert.ToSingle(GlobalData.C_dbData[1].Text.ToString()) > 0 && Convert.ToSingle(GlobalData.C_dbData[2].Text.ToString()) > 0)
+                if ((GlobalData.sLoadType != null && GlobalData.sLoadType.Length != 0) && Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_HT].Text.ToString()) > 0 && Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_THICK].Text.ToString()) > 0 && Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_CGS].Text.ToString()) > 0)
                 {
  
                     RefreshSeismicLoad();

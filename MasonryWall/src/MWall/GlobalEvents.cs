@@ -173,7 +173,7 @@ namespace MasonryWall.MWall
                 // The upper limit is the current value of field 2, so this check depends on that
                 // field being filled first. With field 2 at "3.375", "3.5" is rejected and "0"
                 // passes.
-                if ((System.Convert.ToDouble(txtBox.Text) >= 0) && (System.Convert.ToDouble(txtBox.Text) <= System.Convert.ToDouble(GlobalData.C_dbData[2].Text)))
+                if ((System.Convert.ToDouble(txtBox.Text) >= 0) && (System.Convert.ToDouble(txtBox.Text) <= System.Convert.ToDouble(GlobalData.C_dbData[GlobalData.WALL_CGS].Text)))
                     { boolOK = true; }
 
                 if (boolOK)
@@ -506,14 +506,14 @@ namespace MasonryWall.MWall
                             // Field 2 is set to (field 1 − field 30) / 2. For example, 8 and 1.25
                             // give 3.375, which also becomes the upper limit for the maximum shell
                             // thickness.
-                            GlobalData.C_dbData[2].Text = System.Convert.ToString((System.Convert.ToSingle(GlobalData.C_dbData[1].Text) - System.Convert.ToSingle(GlobalData.C_dbData[30].Text)) / 2);
+                            GlobalData.C_dbData[GlobalData.WALL_CGS].Text = System.Convert.ToString((System.Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_THICK].Text) - System.Convert.ToSingle(GlobalData.C_dbData[GlobalData.FUDGE_FACTOR].Text)) / 2);
                             GlobalData._MWallDocument.UpdateMasonry();
                             GlobalData._MWallDocument.SetMasonryFormat();
                             break;
                         case 4: //Start P location 
                             // Field 5 is derived from field 4 in the same way as half the
                             // difference with field 30.
-                            GlobalData.C_dbData[5].Text = System.Convert.ToString((System.Convert.ToSingle(GlobalData.C_dbData[4].Text) - System.Convert.ToSingle(GlobalData.C_dbData[30].Text)) / 2);
+                            GlobalData.C_dbData[GlobalData.PARAPET_CGS].Text = System.Convert.ToString((System.Convert.ToSingle(GlobalData.C_dbData[GlobalData.PARAPET_THICK].Text) - System.Convert.ToSingle(GlobalData.C_dbData[GlobalData.FUDGE_FACTOR].Text)) / 2);
                             break;
                         case 19: //int for the Percent of fixity
                         case 33: //Shell Face
@@ -567,7 +567,7 @@ namespace MasonryWall.MWall
                             if (GlobalData.C_txtStart[System.Convert.ToInt32((sender as TextBox).Tag)].Text == "")
                                 {
                                 GlobalData.C_txtStart[System.Convert.ToInt32((sender as TextBox).Tag)].Text = "0.00";
-                                _fStartLocation = System.Convert.ToSingle(GlobalData.C_dbData[0].Text) + System.Convert.ToSingle(GlobalData.C_dbData[3].Text);
+                                _fStartLocation = System.Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_HT].Text) + System.Convert.ToSingle(GlobalData.C_dbData[GlobalData.PARAPET_HT].Text);
                                 GlobalData.C_txtEnd[System.Convert.ToInt32((sender as TextBox).Tag)].Text = System.Convert.ToString(_fStartLocation);
                                 GlobalData._MWallDocument.GetDecimalFormat(GlobalData.C_txtEnd[System.Convert.ToInt32((sender as TextBox).Tag)]);
                                 GlobalData._MWallUserControl.PaintGraphics();

@@ -245,34 +245,34 @@ namespace MasonryWall.MWall
                 {
                     // f'm is moved to internal units before the calculations, and each result is
                     // multiplied back by its display factor.
-                    Fmunit = Convert.ToSingle(GlobalData.C_dbData[19].Text) / GlobalData.Unit.Psi;
+                    Fmunit = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FM_UNIT].Text) / GlobalData.Unit.Psi;
 
                     MasonrySubs.CalcFmAndEm(ref Fmunit, ref Ea, ref Fa);
 
-                    GlobalData.C_dbData[20].Text = (Ea * GlobalData.Unit.Psi).ToString();
-                    GlobalData.C_dbData[25].Text = (Fa * GlobalData.Unit.Ksi2).ToString();
-                    GlobalData.C_dbData[21].Text = (MasonrySubs.FbStress(GlobalData.sDesign, Ea) * GlobalData.Unit.Psi).ToString();
-                    GlobalData.C_dbData[22].Text = (MasonrySubs.FvStress(Ea) * GlobalData.Unit.Psi).ToString();
+                    GlobalData.C_dbData[GlobalData.FM_FLD].Text = (Ea * GlobalData.Unit.Psi).ToString();
+                    GlobalData.C_dbData[GlobalData.EM_FLD].Text = (Fa * GlobalData.Unit.Ksi2).ToString();
+                    GlobalData.C_dbData[GlobalData.FB_FLD].Text = (MasonrySubs.FbStress(GlobalData.sDesign, Ea) * GlobalData.Unit.Psi).ToString();
+                    GlobalData.C_dbData[GlobalData.FV_FLD].Text = (MasonrySubs.FvStress(Ea) * GlobalData.Unit.Psi).ToString();
 
                     MasonrySubs.FtStress(GlobalData.sDesign, GlobalData.sMaterial, GlobalData.sMortarType, GlobalData.sMortarMatl, ref Eg, ref Ftt);
 
-                    GlobalData.C_dbData[23].Text = (Eg * GlobalData.Unit.Psi).ToString();
-                    GlobalData.C_dbData[24].Text = (Ftt * GlobalData.Unit.Psi).ToString();
+                    GlobalData.C_dbData[GlobalData.FT1_FLD].Text = (Eg * GlobalData.Unit.Psi).ToString();
+                    GlobalData.C_dbData[GlobalData.FT2_FLD].Text = (Ftt * GlobalData.Unit.Psi).ToString();
                     // The modular ratio reads field 25 after it was written just above, so this
                     // must stay after that assignment.
-                    GlobalData.C_dbData[26].Text = MasonrySubs.ModRatio(Convert.ToSingle(GlobalData.C_dbData[33].Text), Convert.ToSingle(GlobalData.C_dbData[25].Text)).ToString();
+                    GlobalData.C_dbData[GlobalData.MOD_RATIO].Text = MasonrySubs.ModRatio(Convert.ToSingle(GlobalData.C_dbData[GlobalData.ES_FLD].Text), Convert.ToSingle(GlobalData.C_dbData[GlobalData.EM_FLD].Text)).ToString();
                     // Wall thickness in internal units, rounded to an integer, selects the shell
                     // thickness.
-                    GlobalData.fTemp = Convert.ToInt32(Convert.ToSingle(GlobalData.C_dbData[1].Text) / GlobalData.Unit.Inc);
-                    GlobalData.C_dbData[29].Text = (MasonrySubs.ShellThickness(GlobalData.fTemp, GlobalData.sMaterial) * GlobalData.Unit.Inc).ToString();
-                    GlobalData.C_dbData[30].Text = (MasonrySubs.CalcFudgeFactor(GlobalData.sMaterial) * GlobalData.Unit.Inc).ToString();
+                    GlobalData.fTemp = Convert.ToInt32(Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_THICK].Text) / GlobalData.Unit.Inc);
+                    GlobalData.C_dbData[GlobalData.SHELL_THICK].Text = (MasonrySubs.ShellThickness(GlobalData.fTemp, GlobalData.sMaterial) * GlobalData.Unit.Inc).ToString();
+                    GlobalData.C_dbData[GlobalData.FUDGE_FACTOR].Text = (MasonrySubs.CalcFudgeFactor(GlobalData.sMaterial) * GlobalData.Unit.Inc).ToString();
 
                     // Outside imperial, shell thickness and the fudge factor are shown rounded to
                     // whole numbers.
                     if (GlobalData.UnitsType != 1)   // imperial
                     {
-                        GlobalData.C_dbData[29].Text = (Convert.ToInt32(Convert.ToSingle(GlobalData.C_dbData[29].Text))).ToString();
-                        GlobalData.C_dbData[30].Text = (Convert.ToInt32(Convert.ToSingle(GlobalData.C_dbData[30].Text))).ToString();
+                        GlobalData.C_dbData[GlobalData.SHELL_THICK].Text = (Convert.ToInt32(Convert.ToSingle(GlobalData.C_dbData[GlobalData.SHELL_THICK].Text))).ToString();
+                        GlobalData.C_dbData[GlobalData.FUDGE_FACTOR].Text = (Convert.ToInt32(Convert.ToSingle(GlobalData.C_dbData[GlobalData.FUDGE_FACTOR].Text))).ToString();
                     }
                 }
                 catch (Exception)
@@ -282,15 +282,15 @@ namespace MasonryWall.MWall
 
         public void SetMasonryFormat()
         {
-            GetDecimalFormat(GlobalData.C_dbData[20]);
-            GetDecimalFormat(GlobalData.C_dbData[21]);
-            GetDecimalFormat(GlobalData.C_dbData[22]);
-            GetDecimalFormat(GlobalData.C_dbData[23]);
-            GetDecimalFormat(GlobalData.C_dbData[24]);
-            GetDecimalFormat(GlobalData.C_dbData[26]);
-            GetDecimalFormat(GlobalData.C_dbData[30]);
-            GetDecimalFormat(GlobalData.C_dbData[29]);
-            GetDecimalFormat(GlobalData.C_dbData[25]);
+            GetDecimalFormat(GlobalData.C_dbData[GlobalData.FM_FLD]);
+            GetDecimalFormat(GlobalData.C_dbData[GlobalData.FB_FLD]);
+            GetDecimalFormat(GlobalData.C_dbData[GlobalData.FV_FLD]);
+            GetDecimalFormat(GlobalData.C_dbData[GlobalData.FT1_FLD]);
+            GetDecimalFormat(GlobalData.C_dbData[GlobalData.FT2_FLD]);
+            GetDecimalFormat(GlobalData.C_dbData[GlobalData.MOD_RATIO]);
+            GetDecimalFormat(GlobalData.C_dbData[GlobalData.FUDGE_FACTOR]);
+            GetDecimalFormat(GlobalData.C_dbData[GlobalData.SHELL_THICK]);
+            GetDecimalFormat(GlobalData.C_dbData[GlobalData.EM_FLD]);
         }
 
         /// <summary>
@@ -320,41 +320,41 @@ namespace MasonryWall.MWall
         {
             try
             {
-                GlobalData.C_LabelsUnits[0].Content = GlobalData.Unit.FtStr;
-                GlobalData.C_LabelsUnits[1].Content = GlobalData.Unit.IncStr;
-                GlobalData.C_LabelsUnits[2].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.WALL_HT].Content = GlobalData.Unit.FtStr;
+                GlobalData.C_LabelsUnits[GlobalData.WALL_THICK].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.WALL_CGS].Content = GlobalData.Unit.IncStr;
 
-                GlobalData.C_LabelsUnits[3].Content = GlobalData.Unit.FtStr;
-                GlobalData.C_LabelsUnits[4].Content = GlobalData.Unit.IncStr;
-                GlobalData.C_LabelsUnits[5].Content = GlobalData.Unit.IncStr;
-                GlobalData.C_LabelsUnits[6].Content = GlobalData.Unit.IncStr;
-                GlobalData.C_LabelsUnits[7].Content = GlobalData.Unit.PsfMStr;
-                GlobalData.C_LabelsUnits[8].Content = GlobalData.Unit.LbfStr;
-                GlobalData.C_LabelsUnits[9].Content = GlobalData.Unit.LbfStr;
-                GlobalData.C_LabelsUnits[10].Content = GlobalData.Unit.IncStr;
-                GlobalData.C_LabelsUnits[11].Content = GlobalData.Unit.LbfStr;
-                GlobalData.C_LabelsUnits[12].Content = GlobalData.Unit.LbfStr;
-                GlobalData.C_LabelsUnits[13].Content = GlobalData.Unit.IncStr;
-                GlobalData.C_LabelsUnits[14].Content = GlobalData.Unit.FtStr;
-                GlobalData.C_LabelsUnits[15].Content = GlobalData.Unit.PcfFStr;
-                GlobalData.C_LabelsUnits[16].Content = GlobalData.Unit.FtStr;
-                GlobalData.C_LabelsUnits[18].Content = GlobalData.Unit.PsfMStr;
-                GlobalData.C_LabelsUnits[19].Content = GlobalData.Unit.PsiStr;
-                GlobalData.C_LabelsUnits[20].Content = GlobalData.Unit.PsiStr;
-                GlobalData.C_LabelsUnits[21].Content = GlobalData.Unit.PsiStr;
-                GlobalData.C_LabelsUnits[22].Content = GlobalData.Unit.PsiStr;
-                GlobalData.C_LabelsUnits[23].Content = GlobalData.Unit.PsiStr;
-                GlobalData.C_LabelsUnits[24].Content = GlobalData.Unit.PsiStr;
+                GlobalData.C_LabelsUnits[GlobalData.PARAPET_HT].Content = GlobalData.Unit.FtStr;
+                GlobalData.C_LabelsUnits[GlobalData.PARAPET_THICK].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.PARAPET_CGS].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.WALL_WIDTH].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.WALL_WEIGHT].Content = GlobalData.Unit.PsfMStr;
+                GlobalData.C_LabelsUnits[GlobalData.FLOOR_DL].Content = GlobalData.Unit.LbfStr;
+                GlobalData.C_LabelsUnits[GlobalData.FLOOR_LL].Content = GlobalData.Unit.LbfStr;
+                GlobalData.C_LabelsUnits[GlobalData.FLOOR_ECC].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.ADDL_DL].Content = GlobalData.Unit.LbfStr;
+                GlobalData.C_LabelsUnits[GlobalData.ADDL_LL].Content = GlobalData.Unit.LbfStr;
+                GlobalData.C_LabelsUnits[GlobalData.ADDL_ECC].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.ADDL_Y2].Content = GlobalData.Unit.FtStr;
+                GlobalData.C_LabelsUnits[GlobalData.EFP_LOAD].Content = GlobalData.Unit.PcfFStr;
+                GlobalData.C_LabelsUnits[GlobalData.EFP_X2].Content = GlobalData.Unit.FtStr;
+                GlobalData.C_LabelsUnits[GlobalData.VENEER_WT].Content = GlobalData.Unit.PsfMStr;
+                GlobalData.C_LabelsUnits[GlobalData.FM_UNIT].Content = GlobalData.Unit.PsiStr;
+                GlobalData.C_LabelsUnits[GlobalData.FM_FLD].Content = GlobalData.Unit.PsiStr;
+                GlobalData.C_LabelsUnits[GlobalData.FB_FLD].Content = GlobalData.Unit.PsiStr;
+                GlobalData.C_LabelsUnits[GlobalData.FV_FLD].Content = GlobalData.Unit.PsiStr;
+                GlobalData.C_LabelsUnits[GlobalData.FT1_FLD].Content = GlobalData.Unit.PsiStr;
+                GlobalData.C_LabelsUnits[GlobalData.FT2_FLD].Content = GlobalData.Unit.PsiStr;
 
-                GlobalData.C_LabelsUnits[25].Content = GlobalData.Unit.Ksi2Str;
-                GlobalData.C_LabelsUnits[26].Content = "";
-                GlobalData.C_LabelsUnits[27].Content = GlobalData.Unit.IncStr;
-                GlobalData.C_LabelsUnits[28].Content = GlobalData.Unit.IncStr;
-                GlobalData.C_LabelsUnits[29].Content = GlobalData.Unit.IncStr;
-                GlobalData.C_LabelsUnits[30].Content = GlobalData.Unit.IncStr;
-                GlobalData.C_LabelsUnits[31].Content = GlobalData.Unit.KsiStr;
-                GlobalData.C_LabelsUnits[32].Content = GlobalData.Unit.KsiStr;
-                GlobalData.C_LabelsUnits[33].Content = GlobalData.Unit.Ksi2Str;
+                GlobalData.C_LabelsUnits[GlobalData.EM_FLD].Content = GlobalData.Unit.Ksi2Str;
+                GlobalData.C_LabelsUnits[GlobalData.MOD_RATIO].Content = "";
+                GlobalData.C_LabelsUnits[GlobalData.CELL_WIDTH].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.UNIT_LENGTH].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.SHELL_THICK].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.FUDGE_FACTOR].Content = GlobalData.Unit.IncStr;
+                GlobalData.C_LabelsUnits[GlobalData.FY_FLD].Content = GlobalData.Unit.KsiStr;
+                GlobalData.C_LabelsUnits[GlobalData.FS_FLD].Content = GlobalData.Unit.KsiStr;
+                GlobalData.C_LabelsUnits[GlobalData.ES_FLD].Content = GlobalData.Unit.Ksi2Str;
             }
             catch (Exception)
             { throw; }
@@ -816,10 +816,10 @@ namespace MasonryWall.MWall
                     if (GlobalData.DefaultUnitsType == GlobalData.UnitsType)
                     {
                         GlobalData.sTemp = ReplaceInvalidData(fp.ReadLine());
-                        GlobalData.C_dbData[6].Text = GlobalData.sTemp;
+                        GlobalData.C_dbData[GlobalData.WALL_WIDTH].Text = GlobalData.sTemp;
 
                         GlobalData.sTemp = ReplaceInvalidData(fp.ReadLine());
-                        GlobalData.C_dbData[17].Text = GlobalData.sTemp;
+                        GlobalData.C_dbData[GlobalData.Ss].Text = GlobalData.sTemp;
 
                         for (i = 19; i <= 34; i++)
                         {
@@ -1003,52 +1003,52 @@ namespace MasonryWall.MWall
         {
             try
             {
-                GlobalData.C_dbData[25].IsEnabled = true;
-                GlobalData.C_dbData[26].IsEnabled = true;
-                GlobalData.C_dbData[20].IsEnabled = true;
-                GlobalData.C_dbData[29].IsEnabled = true;
-                GlobalData.C_dbData[30].IsEnabled = true;
+                GlobalData.C_dbData[GlobalData.EM_FLD].IsEnabled = true;
+                GlobalData.C_dbData[GlobalData.MOD_RATIO].IsEnabled = true;
+                GlobalData.C_dbData[GlobalData.FM_FLD].IsEnabled = true;
+                GlobalData.C_dbData[GlobalData.SHELL_THICK].IsEnabled = true;
+                GlobalData.C_dbData[GlobalData.FUDGE_FACTOR].IsEnabled = true;
 
 
                 if (GlobalData.sDesign == "ACI")
                 {
-                    GlobalData.C_dbData[14].IsEnabled = true;
-                    GlobalData.C_dbData[21].IsEnabled = true;
-                    GlobalData.C_dbData[22].IsEnabled = true;
-                    GlobalData.C_dbData[23].IsEnabled = true;
-                    GlobalData.C_dbData[24].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.ADDL_Y2].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.FB_FLD].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.FV_FLD].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.FT1_FLD].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.FT2_FLD].IsEnabled = true;
                 }
                 else if (GlobalData.sDesign == "IBC-S")
                 {
-                    GlobalData.C_dbData[14].IsEnabled = false;
-                    GlobalData.C_dbData[21].IsEnabled = false;
-                    GlobalData.C_dbData[22].IsEnabled = false;
-                    GlobalData.C_dbData[23].IsEnabled = false;
-                    GlobalData.C_dbData[24].IsEnabled = false;
-                    GlobalData.C_dbData[14].Text = GlobalData.C_dbData[0].Text;
+                    GlobalData.C_dbData[GlobalData.ADDL_Y2].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.FB_FLD].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.FV_FLD].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.FT1_FLD].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.FT2_FLD].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.ADDL_Y2].Text = GlobalData.C_dbData[GlobalData.WALL_HT].Text;
                 }
                 else
                 {
-                    GlobalData.C_dbData[14].IsEnabled = true;
-                    GlobalData.C_dbData[21].IsEnabled = true;
-                    GlobalData.C_dbData[22].IsEnabled = true;
-                    GlobalData.C_dbData[23].IsEnabled = true;
-                    GlobalData.C_dbData[24].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.ADDL_Y2].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.FB_FLD].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.FV_FLD].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.FT1_FLD].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.FT2_FLD].IsEnabled = true;
                 }
 
                 // This block runs after the design-code settings above, so with user editing off
                 // these fields end up disabled whatever the code enabled.
                 if (GlobalData.bUserEdit == false)
                 {
-                    GlobalData.C_dbData[21].IsEnabled = false;
-                    GlobalData.C_dbData[22].IsEnabled = false;
-                    GlobalData.C_dbData[23].IsEnabled = false;
-                    GlobalData.C_dbData[24].IsEnabled = false;
-                    GlobalData.C_dbData[25].IsEnabled = false;
-                    GlobalData.C_dbData[26].IsEnabled = false;
-                    GlobalData.C_dbData[20].IsEnabled = false;
-                    GlobalData.C_dbData[29].IsEnabled = false;
-                    GlobalData.C_dbData[30].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.FB_FLD].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.FV_FLD].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.FT1_FLD].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.FT2_FLD].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.EM_FLD].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.MOD_RATIO].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.FM_FLD].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.SHELL_THICK].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.FUDGE_FACTOR].IsEnabled = false;
                 }
 
 
@@ -1063,18 +1063,18 @@ namespace MasonryWall.MWall
                 // zeroed and locked.
                 if (GlobalData.bCantileverWall)
                 {
-                    GlobalData.C_dbData[3].IsEnabled = false;
-                    GlobalData.C_dbData[4].IsEnabled = false;
-                    GlobalData.C_dbData[5].IsEnabled = false;
-                    GlobalData.C_dbData[3].Text = Convert.ToString(0);
-                    GlobalData.C_dbData[4].Text = Convert.ToString(0);
-                    GlobalData.C_dbData[5].Text = Convert.ToString(0);
+                    GlobalData.C_dbData[GlobalData.PARAPET_HT].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.PARAPET_THICK].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.PARAPET_CGS].IsEnabled = false;
+                    GlobalData.C_dbData[GlobalData.PARAPET_HT].Text = Convert.ToString(0);
+                    GlobalData.C_dbData[GlobalData.PARAPET_THICK].Text = Convert.ToString(0);
+                    GlobalData.C_dbData[GlobalData.PARAPET_CGS].Text = Convert.ToString(0);
                 }
                 else
                 {
-                    GlobalData.C_dbData[3].IsEnabled = true;
-                    GlobalData.C_dbData[4].IsEnabled = true;
-                    GlobalData.C_dbData[5].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.PARAPET_HT].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.PARAPET_THICK].IsEnabled = true;
+                    GlobalData.C_dbData[GlobalData.PARAPET_CGS].IsEnabled = true;
                 }
 
                 GlobalData.bClearScreen = false;
@@ -1365,41 +1365,41 @@ namespace MasonryWall.MWall
 
             // Each field is divided by its unit factor to get the internal value, the reverse of
             // the multiplication used when displaying. A blank or non-numeric field throws.
-            GlobalData.fWallHt = Convert.ToSingle(GlobalData.C_dbData[0].Text) / GlobalData.Unit.Ft;
-            GlobalData.fWallThick = Convert.ToSingle(GlobalData.C_dbData[1].Text) / GlobalData.Unit.Inc;
-            GlobalData.fWallCgs = Convert.ToSingle(GlobalData.C_dbData[2].Text) / GlobalData.Unit.Inc;
-            GlobalData.fParapetHt = Convert.ToSingle(GlobalData.C_dbData[3].Text) / GlobalData.Unit.Ft;
-            GlobalData.fParapetThick = Convert.ToSingle(GlobalData.C_dbData[4].Text) / GlobalData.Unit.Inc;
-            GlobalData.fParapetCgs = Convert.ToSingle(GlobalData.C_dbData[5].Text) / GlobalData.Unit.Inc;
-            GlobalData.fWallWidth = Convert.ToSingle(GlobalData.C_dbData[6].Text) / GlobalData.Unit.Inc;
+            GlobalData.fWallHt = Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_HT].Text) / GlobalData.Unit.Ft;
+            GlobalData.fWallThick = Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_THICK].Text) / GlobalData.Unit.Inc;
+            GlobalData.fWallCgs = Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_CGS].Text) / GlobalData.Unit.Inc;
+            GlobalData.fParapetHt = Convert.ToSingle(GlobalData.C_dbData[GlobalData.PARAPET_HT].Text) / GlobalData.Unit.Ft;
+            GlobalData.fParapetThick = Convert.ToSingle(GlobalData.C_dbData[GlobalData.PARAPET_THICK].Text) / GlobalData.Unit.Inc;
+            GlobalData.fParapetCgs = Convert.ToSingle(GlobalData.C_dbData[GlobalData.PARAPET_CGS].Text) / GlobalData.Unit.Inc;
+            GlobalData.fWallWidth = Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_WIDTH].Text) / GlobalData.Unit.Inc;
 
-            GlobalData.fMinSteelRatio = Convert.ToSingle(GlobalData.C_dbData[34].Text);
+            GlobalData.fMinSteelRatio = Convert.ToSingle(GlobalData.C_dbData[GlobalData.MIN_STEEL].Text);
 
             // For IBC-S, field 14 is forced to the wall height, reconverted to display units. This
             // must come after fWallHt is set and before fY2 is read from field 14.
             if (GlobalData.sDesign == "IBC-S")
             {
-                GlobalData.C_dbData[14].Text = Convert.ToString(GlobalData.fWallHt * GlobalData.Unit.Ft);
+                GlobalData.C_dbData[GlobalData.ADDL_Y2].Text = Convert.ToString(GlobalData.fWallHt * GlobalData.Unit.Ft);
             }
 
-            GlobalData.fWallWeight = Convert.ToSingle(GlobalData.C_dbData[7].Text) / GlobalData.Unit.PsfM;
-            GlobalData.fFloorDL = Convert.ToSingle(GlobalData.C_dbData[8].Text) / GlobalData.Unit.Lbf;
-            GlobalData.fFloorLL = Convert.ToSingle(GlobalData.C_dbData[9].Text) / GlobalData.Unit.Lbf;
-            GlobalData.fFloorEcc = Convert.ToSingle(GlobalData.C_dbData[10].Text) / GlobalData.Unit.Inc;
-            GlobalData.fAddlDL = Convert.ToSingle(GlobalData.C_dbData[11].Text) / GlobalData.Unit.Lbf;
-            GlobalData.fAddlLL = Convert.ToSingle(GlobalData.C_dbData[12].Text) / GlobalData.Unit.Lbf;
-            GlobalData.fAddlEcc = Convert.ToSingle(GlobalData.C_dbData[13].Text) / GlobalData.Unit.Inc;
-            GlobalData.fY2 = Convert.ToSingle(GlobalData.C_dbData[14].Text) / GlobalData.Unit.Ft;
+            GlobalData.fWallWeight = Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_WEIGHT].Text) / GlobalData.Unit.PsfM;
+            GlobalData.fFloorDL = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FLOOR_DL].Text) / GlobalData.Unit.Lbf;
+            GlobalData.fFloorLL = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FLOOR_LL].Text) / GlobalData.Unit.Lbf;
+            GlobalData.fFloorEcc = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FLOOR_ECC].Text) / GlobalData.Unit.Inc;
+            GlobalData.fAddlDL = Convert.ToSingle(GlobalData.C_dbData[GlobalData.ADDL_DL].Text) / GlobalData.Unit.Lbf;
+            GlobalData.fAddlLL = Convert.ToSingle(GlobalData.C_dbData[GlobalData.ADDL_LL].Text) / GlobalData.Unit.Lbf;
+            GlobalData.fAddlEcc = Convert.ToSingle(GlobalData.C_dbData[GlobalData.ADDL_ECC].Text) / GlobalData.Unit.Inc;
+            GlobalData.fY2 = Convert.ToSingle(GlobalData.C_dbData[GlobalData.ADDL_Y2].Text) / GlobalData.Unit.Ft;
 
-            GlobalData.fEFP = Convert.ToSingle(GlobalData.C_dbData[15].Text) / GlobalData.Unit.PcfF;
-            GlobalData.fX2 = Convert.ToSingle(GlobalData.C_dbData[16].Text) / GlobalData.Unit.Ft;
+            GlobalData.fEFP = Convert.ToSingle(GlobalData.C_dbData[GlobalData.EFP_LOAD].Text) / GlobalData.Unit.PcfF;
+            GlobalData.fX2 = Convert.ToSingle(GlobalData.C_dbData[GlobalData.EFP_X2].Text) / GlobalData.Unit.Ft;
             // SelectedValue must be a ComboBoxItem. With nothing selected the cast yields null and
             // Content throws.
             GlobalData.sSiteClass = ((ComboBoxItem)GlobalData.cboSiteClass.SelectedValue).Content.ToString();
-            GlobalData.fSs = Convert.ToSingle(GlobalData.C_dbData[17].Text);
+            GlobalData.fSs = Convert.ToSingle(GlobalData.C_dbData[GlobalData.Ss].Text);
             GlobalData.sUseGroup = ((ComboBoxItem)GlobalData.cboUseGroup.SelectedValue).Content.ToString();
             GlobalData.sS1 = ((ComboBoxItem)GlobalData.cboS1.SelectedValue).Content.ToString();
-            GlobalData.fVeneerWt = Convert.ToSingle(GlobalData.C_dbData[18].Text) / GlobalData.Unit.PsfM;
+            GlobalData.fVeneerWt = Convert.ToSingle(GlobalData.C_dbData[GlobalData.VENEER_WT].Text) / GlobalData.Unit.PsfM;
 
             if (((ComboBoxItem)GlobalData.cboParapetIp.SelectedValue).Content.ToString().ToLower().Trim() == "1.0")
             {
@@ -1631,21 +1631,21 @@ namespace MasonryWall.MWall
 
 
 
-            GlobalData.Wall.Fy = Convert.ToSingle(GlobalData.C_dbData[31].Text) / GlobalData.Unit.Ksi;
-            GlobalData.Wall.Fs = Convert.ToSingle(GlobalData.C_dbData[32].Text) / GlobalData.Unit.Ksi;
-            GlobalData.Wall.Es = Convert.ToSingle(GlobalData.C_dbData[33].Text) / GlobalData.Unit.Ksi2;
-            GlobalData.FmUnit = Convert.ToSingle(GlobalData.C_dbData[19].Text) / GlobalData.Unit.Psi;
+            GlobalData.Wall.Fy = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FY_FLD].Text) / GlobalData.Unit.Ksi;
+            GlobalData.Wall.Fs = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FS_FLD].Text) / GlobalData.Unit.Ksi;
+            GlobalData.Wall.Es = Convert.ToSingle(GlobalData.C_dbData[GlobalData.ES_FLD].Text) / GlobalData.Unit.Ksi2;
+            GlobalData.FmUnit = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FM_UNIT].Text) / GlobalData.Unit.Psi;
 
-            GlobalData.Wall.Fm = Convert.ToSingle(GlobalData.C_dbData[20].Text) / GlobalData.Unit.Psi;
-            GlobalData.Wall.fb = Convert.ToSingle(GlobalData.C_dbData[21].Text) / GlobalData.Unit.Psi;
-            GlobalData.Wall.Fv = Convert.ToSingle(GlobalData.C_dbData[22].Text) / GlobalData.Unit.Psi;
-            GlobalData.Wall.Em = Convert.ToSingle(GlobalData.C_dbData[25].Text) / GlobalData.Unit.Ksi2;
+            GlobalData.Wall.Fm = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FM_FLD].Text) / GlobalData.Unit.Psi;
+            GlobalData.Wall.fb = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FB_FLD].Text) / GlobalData.Unit.Psi;
+            GlobalData.Wall.Fv = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FV_FLD].Text) / GlobalData.Unit.Psi;
+            GlobalData.Wall.Em = Convert.ToSingle(GlobalData.C_dbData[GlobalData.EM_FLD].Text) / GlobalData.Unit.Ksi2;
 
-            GlobalData.Wall.ModRatio = Convert.ToSingle(GlobalData.C_dbData[26].Text);
-            GlobalData.Wall.Ft1 = Convert.ToSingle(GlobalData.C_dbData[23].Text) / GlobalData.Unit.Psi;
-            GlobalData.Wall.Ft2 = Convert.ToSingle(GlobalData.C_dbData[24].Text) / GlobalData.Unit.Psi;
-            GlobalData.fCellWidth = Convert.ToSingle(GlobalData.C_dbData[27].Text) / GlobalData.Unit.Inc;
-            GlobalData.fUnitLength = Convert.ToSingle(GlobalData.C_dbData[28].Text) / GlobalData.Unit.Inc;
+            GlobalData.Wall.ModRatio = Convert.ToSingle(GlobalData.C_dbData[GlobalData.MOD_RATIO].Text);
+            GlobalData.Wall.Ft1 = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FT1_FLD].Text) / GlobalData.Unit.Psi;
+            GlobalData.Wall.Ft2 = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FT2_FLD].Text) / GlobalData.Unit.Psi;
+            GlobalData.fCellWidth = Convert.ToSingle(GlobalData.C_dbData[GlobalData.CELL_WIDTH].Text) / GlobalData.Unit.Inc;
+            GlobalData.fUnitLength = Convert.ToSingle(GlobalData.C_dbData[GlobalData.UNIT_LENGTH].Text) / GlobalData.Unit.Inc;
             // Brick always uses a cell spacing of 2. Other materials use half the unit length,
             // e.g. 16 gives 8.
             if (GlobalData.sMaterial == "Brick")
@@ -1657,8 +1657,8 @@ namespace MasonryWall.MWall
                 GlobalData.fCellSpacing = GlobalData.fUnitLength / 2;
             }
 
-            GlobalData.fShellThick = Convert.ToSingle(GlobalData.C_dbData[29].Text) / GlobalData.Unit.Inc;
-            GlobalData.fFudgeFactor = Convert.ToSingle(GlobalData.C_dbData[30].Text) / GlobalData.Unit.Inc;
+            GlobalData.fShellThick = Convert.ToSingle(GlobalData.C_dbData[GlobalData.SHELL_THICK].Text) / GlobalData.Unit.Inc;
+            GlobalData.fFudgeFactor = Convert.ToSingle(GlobalData.C_dbData[GlobalData.FUDGE_FACTOR].Text) / GlobalData.Unit.Inc;
             GlobalData.fMaxShellThick = Convert.ToSingle(GlobalData.C_txtMaximumShellThickness.Text);
         }
 
