@@ -128,7 +128,7 @@ namespace MasonryWall
 						// Wall type 1 is labelled as a wall. Every other type is labelled as a
 						// parapet, though the same height, thickness and steel-depth values are
 						// printed.
-						if (GlobalData._MWallUserControl.plotwall_obj.gWType == 1)
+						if (GlobalData._MWallUserControl.plotwall_obj.gWType == GlobalData.MAIN_WALL)
 						{
 							this._MWallGraphics.m_MWallGraphics.gtext(60, 900, "Wall Height", 0, 0, plotwall_obj.XRatio, plotwall_obj.YRatio);
 							this._MWallGraphics.m_MWallGraphics.gtext(2500, 900, "=  " + GlobalData._MWallDocument.Format3(GlobalData.fWallHt * GlobalData.Unit.Ft, GlobalData.Unit.FtFmt) + GlobalData.Unit.FtStr, 0, 0, plotwall_obj.XRatio, plotwall_obj.YRatio);

@@ -141,12 +141,12 @@ namespace MasonryWall
                 {
                     // WType is 1 for the main wall and 2 for the parapet. Later code uses it both
                     // as a flag and, minus one, as an array index.
-                    WType = 1;
+                    WType = GlobalData.MAIN_WALL;
                     CustomControl.lblWallSummary.Content = "MAIN WALL RESULTS:";
                 }
                 else
                 {
-                    WType = 2;
+                    WType = GlobalData.PARAPET_WALL;
                     CustomControl.lblWallSummary.Content = "PARAPET WALL RESULTS:";
                 }
 
@@ -492,7 +492,7 @@ namespace MasonryWall
             {
                 // gWType 1 selects the main-wall dimensions. Any other value shows the parapet
                 // dimensions.
-                if (Convert.ToBoolean(plotwall_obj.gWType == 1))
+                if (Convert.ToBoolean(plotwall_obj.gWType == GlobalData.MAIN_WALL))
                 {
                     lblWallHeight.Content = "Wall Height";
                     lblWallThickness.Content = "Wall Thickness";

@@ -30,15 +30,15 @@ namespace MasonryWall.GUI
                 // If no radio button is checked, the else branch picks units type 3.
                 if (optUnit1.IsChecked == true)
                 {
-                    GlobalData.UnitsType = 1;
+                    GlobalData.UnitsType = GlobalData.English;
                 }
                 else if (optUnit2.IsChecked == true)
                 {
-                    GlobalData.UnitsType = 2;
+                    GlobalData.UnitsType = GlobalData.MetricSI;
                 }
                 else
                 {
-                    GlobalData.UnitsType = 3;
+                    GlobalData.UnitsType = GlobalData.MetricMKS;
                 }
 
                 // The document is reset only when the unit system really changed. Picking the
@@ -81,13 +81,13 @@ namespace MasonryWall.GUI
             // Values other than 1, 2 or 3 leave every radio button unchecked.
             switch (GlobalData.UnitsType)
             {
-                case 1:
+                case GlobalData.English:
                     optUnit1.IsChecked = true;
                     break;
-                case 2:
+                case GlobalData.MetricSI:
                     optUnit2.IsChecked = true;
                     break;
-                case 3:
+                case GlobalData.MetricMKS:
                     optUnit3.IsChecked = true;
                     break;
             }

@@ -166,7 +166,7 @@ namespace MasonryWall.MWall
 
             int minBarSize = 0;
             int iskipFirstrows = 0;
-            if (GlobalData.UnitsType == 1) //imperial
+            if (GlobalData.UnitsType == GlobalData.English) //imperial
             {
                 minBarSize = 1;
                 iMaxBarSize = 7;
@@ -269,7 +269,7 @@ namespace MasonryWall.MWall
 
                     // Outside imperial, shell thickness and the fudge factor are shown rounded to
                     // whole numbers.
-                    if (GlobalData.UnitsType != 1)   // imperial
+                    if (GlobalData.UnitsType != GlobalData.English)   // imperial
                     {
                         GlobalData.C_dbData[GlobalData.SHELL_THICK].Text = (Convert.ToInt32(Convert.ToSingle(GlobalData.C_dbData[GlobalData.SHELL_THICK].Text))).ToString();
                         GlobalData.C_dbData[GlobalData.FUDGE_FACTOR].Text = (Convert.ToInt32(Convert.ToSingle(GlobalData.C_dbData[GlobalData.FUDGE_FACTOR].Text))).ToString();
@@ -553,7 +553,7 @@ namespace MasonryWall.MWall
                     case 30:
                         // Imperial shows these fields with a fixed 3 decimals. Other systems
                         // follow the inch format.
-                        if (GlobalData.UnitsType == 1)   // imperial
+                        if (GlobalData.UnitsType == GlobalData.English)   // imperial
                         {
                             dd = 3;
                         }

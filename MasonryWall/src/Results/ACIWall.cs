@@ -78,7 +78,7 @@ namespace MasonryWall.Results
       // The per-wall-type arrays, indexed by WType - 1, are created only for WType 1. The main
       // wall must therefore be designed before the parapet, and designing it again clears the
       // parapet's results.
-      if (WType == 1)
+      if (WType == GlobalData.MAIN_WALL)
       {
         GlobalData.HbyT = new float[2];
 
@@ -533,7 +533,7 @@ namespace MasonryWall.Results
       float fUnbrHt = 0, t = 0, fEffectiveWidth = 0;
       int j = 0;
 
-      if (WType == 1)
+      if (WType == GlobalData.MAIN_WALL)
         t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
       else
         t = GlobalData.fParapetThick - GlobalData.fFudgeFactor;
@@ -926,7 +926,7 @@ namespace MasonryWall.Results
 
       MasonrySubs.Instance.LoadCombLabels(GlobalData.iShrLoadComb[WType - 1], GlobalData.fStressIncr, ref sFsName, ref GlobalData.sDesignFvStr, bFbFv);
 
-      if (WType == 1)
+      if (WType == GlobalData.MAIN_WALL)
       {
         Reslt1[0, 0] = GlobalData._MWallDocument.Format3(GlobalData.fWallHt * GlobalData.Unit.Ft, GlobalData.Unit.FtFmt);
         Reslt1Text[0, 0] = "Wall Height";
@@ -1073,7 +1073,7 @@ namespace MasonryWall.Results
 
       for (i = 0; i <= 10; i++)
       {
-        if (WType == 1)
+        if (WType == GlobalData.MAIN_WALL)
           fWallLoc = GlobalData.fWallHt;
         else
           fWallLoc = GlobalData.fParapetHt;
@@ -1098,7 +1098,7 @@ namespace MasonryWall.Results
       LCReslt2Text[4, 1] = GlobalData.Unit.IncStr + "^2";
 
       // Unit system 1 uses its own format; the other systems print Ig and S in exponent form.
-      if (GlobalData.UnitsType == 1)
+      if (GlobalData.UnitsType == GlobalData.English)
         LCReslt2[5, 0] = GlobalData._MWallDocument.Format3(GlobalData.LCIg * Math.Pow(GlobalData.Unit.Inc, 4.0), GlobalData.Unit.IncFmt);
       else
         LCReslt2[5, 0] = GlobalData._MWallDocument.Format3(GlobalData.LCIg * Math.Pow(GlobalData.Unit.Inc, 4.0), "0.00 E-00");
@@ -1106,7 +1106,7 @@ namespace MasonryWall.Results
       LCReslt2Text[5, 0] = "Moment of Inertia,|Ig";
       LCReslt2Text[5, 1] = GlobalData.Unit.IncStr + "^4";
 
-      if (GlobalData.UnitsType == 1)
+      if (GlobalData.UnitsType == GlobalData.English)
         LCReslt2[6, 0] = GlobalData._MWallDocument.Format3(GlobalData.LCS * Math.Pow(GlobalData.Unit.Inc, 3.0), GlobalData.Unit.IncFmt);
       else
         LCReslt2[6, 0] = GlobalData._MWallDocument.Format3(GlobalData.LCS * Math.Pow(GlobalData.Unit.Inc, 3.0), "0.00 E-00");
@@ -1154,7 +1154,7 @@ namespace MasonryWall.Results
 
         fWallHt = MasonrySubs.Instance.fUnbrHeight(WType);
 
-        if (WType == 1)
+        if (WType == GlobalData.MAIN_WALL)
           t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
         else
           t = GlobalData.fParapetThick - GlobalData.fFudgeFactor;
@@ -1180,7 +1180,7 @@ namespace MasonryWall.Results
         if (GlobalData.sDesign == "ACI" || GlobalData.sDesign == "IBC-W")
           GlobalData.sTemp = "(V/b'd) ";
 
-        if (GlobalData.UnitsType == 3)
+        if (GlobalData.UnitsType == GlobalData.MetricMKS)
         {
           sLine8 = "                                 All. Moment";
           sLine9 = " Bar     Fa, Kg/cm²  fv, Kg/cm²  @ Axial Load    Bar Spa.";
@@ -1189,7 +1189,7 @@ namespace MasonryWall.Results
           sLine12 = " No.  Dist From     Mom.      Axial      Shear";
           sLine1 = "      Bot (m.)    (Kg-m.)     (Kg.)      (Kg.)";
         }
-        else if (GlobalData.UnitsType == 1)
+        else if (GlobalData.UnitsType == GlobalData.English)
         {
           sLine8 = "                                 All. Moment";
           sLine9 = " Bar     Fa, psi      fv, psi    @ Axial Load    Bar Spa.";
@@ -1218,7 +1218,7 @@ namespace MasonryWall.Results
         GlobalData.LCReslt2Text = new string[7, 4];
 
         // Print the results for the summary results.
-        if ((Pr[2] == true && WType == 1) || (Pr[4] == true && WType == 2))
+        if ((Pr[2] == true && WType == GlobalData.MAIN_WALL) || (Pr[4] == true && WType == GlobalData.PARAPET_WALL))
         {
           FormatSummaryLMDiag(WType, ref GlobalData.Reslt1, ref GlobalData.Reslt1Text, ref GlobalData.Reslt2, ref GlobalData.Reslt2Text);
           MWPrint.Instance.PrintLine("DESIGN LOADS:");
@@ -1244,7 +1244,7 @@ namespace MasonryWall.Results
           GlobalData.sTemp = GlobalData._MWallDocument.Format3(fWallHt * GlobalData.Unit.Ft / 12, GlobalData.Unit.FtFmt);
           MWPrint.Instance.PrintLine("Effective Height,                        h' = " + GlobalData.sTemp + GlobalData.Unit.FtStr);
 
-          if (WType == 1)
+          if (WType == GlobalData.MAIN_WALL)
             MWPrint.Instance.PrintLine("Seismic Force, (IBC 2000 1620.1.7)       Fp =" + GlobalData.Reslt1[3, 0] + GlobalData.Unit.PlfFStr + sTemp1);
           else
             MWPrint.Instance.PrintLine("Seismic Force, (IBC 2000 1621.1.4)       Fp =" + GlobalData.Reslt1[3, 0] + GlobalData.Unit.PlfFStr + sTemp1);
@@ -1284,7 +1284,7 @@ namespace MasonryWall.Results
             case "Category A":
             case "Category B":
 
-              if (GlobalData.UnitsType == 1)
+              if (GlobalData.UnitsType == GlobalData.English)
                 MWPrint.Instance.PrintLine("Max. vertical bar spacing is 72 inch per ACI 99 2.3.3.3 (commentary)");
               else
                 MWPrint.Instance.PrintLine("Max. vertical bar spacing is 1830 mm per ACI 99 2.3.3.3 (commentary)");
@@ -1292,7 +1292,7 @@ namespace MasonryWall.Results
               break;
             case "Category C":
 
-              if (GlobalData.UnitsType == 1)
+              if (GlobalData.UnitsType == GlobalData.English)
                 MWPrint.Instance.PrintLine("Max. vertical bar spacing is 48 inch per ACI 99 1.13.5.2.3(b)");
               else
                 MWPrint.Instance.PrintLine("Max. vertical bar spacing is 1220 mm per ACI 99 1.13.5.2.3(b)");
@@ -1302,7 +1302,7 @@ namespace MasonryWall.Results
             case "Category E":
             case "Category F":
 
-              if (GlobalData.UnitsType == 1)
+              if (GlobalData.UnitsType == GlobalData.English)
                 MWPrint.Instance.PrintLine("Max. vertical bar spacing is 48 inch for running bond and 24 inch for stack bond");
               else
                 MWPrint.Instance.PrintLine("Max. vertical bar spacing is 1220 mm for running bond and 610 mm for stack bond");
@@ -1314,7 +1314,7 @@ namespace MasonryWall.Results
           // Bar size limits apply to non-ACI design methods only.
           if (GlobalData.sDesign != "ACI")
           {
-            if (GlobalData.UnitsType == 1)
+            if (GlobalData.UnitsType == GlobalData.English)
             {
               if (GlobalData.fWallThick <= 4)
                 MWPrint.Instance.PrintLine("Per IBC 2000 2107.2.4, bar size is limited to #4");
@@ -1343,7 +1343,7 @@ namespace MasonryWall.Results
         }
 
         // Now print the results for the detailed results.
-        if ((Pr[3] == true && WType == 1) || (Pr[5] == true && WType == 2))
+        if ((Pr[3] == true && WType == GlobalData.MAIN_WALL) || (Pr[5] == true && WType == GlobalData.PARAPET_WALL))
         {
           LCDesignLMDiag(iBarN, WType);
           for (j = 1; j <= 5; j++)
@@ -1358,7 +1358,7 @@ namespace MasonryWall.Results
               }
 
               FormatDetailLMDiag(WType, j, ref GlobalData.LCReslt1, ref GlobalData.LCReslt1Text, ref GlobalData.LCReslt2, ref GlobalData.LCReslt2Text);
-              if (WType == 1)
+              if (WType == GlobalData.MAIN_WALL)
                 MWPrint.Instance.PrintLine("DETAILED RESULTS FOR MAIN WALL:");
               else
                 MWPrint.Instance.PrintLine("DETAILED RESULTS FOR PARAPET:");

@@ -70,7 +70,7 @@ namespace MasonryWall.Results
                 // Thickness sizes are checked only for non-brick walls. Convert.ToInt32 rounds to
                 // the nearest integer, so 7.6 counts as 8 and passes, while 7.4 becomes 7 and
                 // fails.
-                if (GlobalData.UnitsType == 1) // Inch-Pound
+                if (GlobalData.UnitsType == GlobalData.English) // Inch-Pound
                 {
                     switch (Convert.ToInt32(GlobalData.fWallThick))
                     {
@@ -173,7 +173,7 @@ namespace MasonryWall.Results
                 // still pass.
                 if (GlobalData.sDesign == "IBC-S")
                 {
-                    if (GlobalData.UnitsType == 1) // Inch-Pound
+                    if (GlobalData.UnitsType == GlobalData.English) // Inch-Pound
                     {
                         ErrorNote = "Error:  Minimum Wall Thickness is 6 inches (4 for parapets) using \n";
                     }
@@ -196,11 +196,11 @@ namespace MasonryWall.Results
                     if ((GlobalData.Wall.Fm < 1499.9) || (GlobalData.Wall.Fm > 4000))
                     {
                         ErrorNote = "Error:  Concrete Masonry Compressive Strength, (f'm), must be between:\n";
-                        if (GlobalData.UnitsType == 1) // US Customary
+                        if (GlobalData.UnitsType == GlobalData.English) // US Customary
                         {
                             ErrorNote += "1500 and 4000 psi for IBC ultimate strength design.";
                         }
-                        else if (GlobalData.UnitsType == 2) // Metric
+                        else if (GlobalData.UnitsType == GlobalData.MetricSI) // Metric
                         {
                             // The limits are compared with Fm in the same numbers for every unit
                             // system; only the message text changes.
@@ -216,11 +216,11 @@ namespace MasonryWall.Results
                 else if ((GlobalData.Wall.Fm < 1499.9) || (GlobalData.Wall.Fm > 6000))
                 {
                     ErrorNote = "Error:  Clay Masonry Compressive Strength, (f'm), must be between:\n";
-                    if (GlobalData.UnitsType == 1) // US Customary
+                    if (GlobalData.UnitsType == GlobalData.English) // US Customary
                     {
                         ErrorNote += "1500 and 6000 psi for IBC ultimate strength design.";
                     }
-                    else if (GlobalData.UnitsType == 2) // Metric
+                    else if (GlobalData.UnitsType == GlobalData.MetricSI) // Metric
                     {
                         ErrorNote += "10.34 and 41.38 MPa for IBC ultimate strength design.";
                     }
@@ -430,7 +430,7 @@ namespace MasonryWall.Results
                         VertStl = (Convert.ToString(MinSteelVal));
                         HorizStl = Convert.ToString(GlobalData.fWallThick * GlobalData.Unit.Inc);
                         msg = "Warning, minimum area of steel for Design Category C\n";
-                        if (GlobalData.UnitsType == 1)
+                        if (GlobalData.UnitsType == GlobalData.English)
                         {
                             msg += "cannot be less than 0.20 in^2 at 4 ft. o.c.\n";
                         }
@@ -1521,7 +1521,7 @@ namespace MasonryWall.Results
             // One point per moment point: 41 for the wall, 11 for the parapet.
             float[] Mom = new float[Information.UBound(fMom, 1) + 1];
 
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             {
                 t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
                 fHt = GlobalData.fWallHt;
@@ -1537,7 +1537,7 @@ namespace MasonryWall.Results
             I = b * t * t * t / 12;
             // A fixed base and the parapet start with zero base rotation. Partial fixity keeps
             // (100 - iPercentFixed)% of the pinned rotation, so 25% fixed keeps 75%.
-            if ((GlobalData.sSupportType == "Fixed") || (WType == 2))
+            if ((GlobalData.sSupportType == "Fixed") || (WType == GlobalData.PARAPET_WALL))
             {
                 DLTheta = 0;
                 LLTheta = 0;
@@ -1605,7 +1605,7 @@ namespace MasonryWall.Results
 
             // Arrays are allocated only on the wall pass. The parapet pass writes slot 1 of the
             // same arrays, so it needs the wall pass to have run first.
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             {
                 GlobalData.MaxMom = new float[5, 2];
                 GlobalData.MinMom = new float[5, 2];
@@ -1621,7 +1621,7 @@ namespace MasonryWall.Results
             {
                 // Wall moments have 41 points, and taking every 4th (0, 4, ..., 40) lines them up
                 // with the 11 shear and axial points. Parapet moments already have 11.
-                if (WType == 1)
+                if (WType == GlobalData.MAIN_WALL)
                 {
                     SpotLoc = i * 4;
                 }
@@ -1717,7 +1717,7 @@ namespace MasonryWall.Results
 
             if (GlobalData.sDesign == "IBC-S")
             {
-                if (WType == 1)
+                if (WType == GlobalData.MAIN_WALL)
                 {
                     GlobalData.MaxMomU = new float[5, 2];
                     GlobalData.MinMomU = new float[5, 2];
@@ -1736,7 +1736,7 @@ namespace MasonryWall.Results
                 }
                 for (i = 0; i <= 10; i++)
                 {
-                    if (WType == 1)
+                    if (WType == GlobalData.MAIN_WALL)
                     {
                         SpotLoc = i * 4;
                     }
@@ -2015,7 +2015,7 @@ namespace MasonryWall.Results
                         // 0.00336 is 0.00028·12, the area per foot at that ratio; t 7.6 gives
                         // 0.0255.
                         MinSteelHor = 0.00336f * temp * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                        if (GlobalData.UnitsType == 1) // US Customary
+                        if (GlobalData.UnitsType == GlobalData.English) // US Customary
                         {
                             sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                         }
@@ -2028,7 +2028,7 @@ namespace MasonryWall.Results
                     else
                     {
                         MinSteelHor = 0.0036000002f * temp * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                        if (GlobalData.UnitsType == 1) // US Customary
+                        if (GlobalData.UnitsType == GlobalData.English) // US Customary
                         {
                             sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                         }
@@ -2045,7 +2045,7 @@ namespace MasonryWall.Results
                     {
                         // need 16"o.c. for category C
                         MinSteelHor = 0.05f * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                        if (GlobalData.UnitsType == 1) // US Customary
+                        if (GlobalData.UnitsType == GlobalData.English) // US Customary
                         {
                             sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                         }
@@ -2063,7 +2063,7 @@ namespace MasonryWall.Results
                             // This area exceeds 0.05 only above a thickness of about 14.9
                             // (0.05/0.00336); thinner walls fall back to 0.05.
                             MinSteelHor = 0.00336f * temp * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                             }
@@ -2076,7 +2076,7 @@ namespace MasonryWall.Results
                         else
                         {
                             MinSteelHor = 0.05f * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                             }
@@ -2095,7 +2095,7 @@ namespace MasonryWall.Results
                             // This area exceeds 0.05 only above a thickness of about 13.9
                             // (0.05/0.0036).
                             MinSteelHor = 0.0036000002f * temp * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                             }
@@ -2108,7 +2108,7 @@ namespace MasonryWall.Results
                         else
                         {
                             MinSteelHor = 0.05f * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                             }
@@ -2139,7 +2139,7 @@ namespace MasonryWall.Results
                         {
                             // ratio · 12 · t is the area per foot of height.
                             MinSteelHor = GlobalData.fTemp * 12 * temp * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                             }
@@ -2153,7 +2153,7 @@ namespace MasonryWall.Results
                         else
                         {
                             MinSteelHor = 0.05f * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                             }
@@ -2178,7 +2178,7 @@ namespace MasonryWall.Results
                             // Stack bond needs at least 0.1 per foot, at a spacing of 24 rather
                             // than 48.
                             MinSteelHor = GlobalData.fTemp * 12 * temp * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 24 inches";
                             }
@@ -2192,7 +2192,7 @@ namespace MasonryWall.Results
                         else
                         {
                             MinSteelHor = 0.1f * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 24 inches";
                             }
@@ -2220,7 +2220,7 @@ namespace MasonryWall.Results
                         if ((GlobalData.fTemp * 12 * temp) > 0.05)
                         {
                             MinSteelHor = GlobalData.fTemp * 12 * temp * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                             }
@@ -2241,7 +2241,7 @@ namespace MasonryWall.Results
                         else
                         {
                             MinSteelHor = 0.05f * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 48 inches";
                             }
@@ -2250,7 +2250,7 @@ namespace MasonryWall.Results
                                 sMaxHorizSpac = "Maximum spacing                             = 1220 mm";
                             }
                             sMinHorizStl2 = "Ref. IBC 2000 2106.4.1.3(1)/ACI 99 1.13.5.2.3(a)";
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 NOTE = "* Use at least one #4 bar @ 48 inches ";
                             }
@@ -2271,7 +2271,7 @@ namespace MasonryWall.Results
                         if ((GlobalData.fTemp * 12 * temp) > 0.1)
                         {
                             MinSteelHor = GlobalData.fTemp * 12 * temp * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 24 inches";
                             }
@@ -2292,7 +2292,7 @@ namespace MasonryWall.Results
                         else
                         {
                             MinSteelHor = 0.1f * GlobalData.Unit.Inc * GlobalData.Unit.Inc / GlobalData.Unit.Ft;
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 sMaxHorizSpac = "Maximum spacing                             = 24 inches";
                             }
@@ -2301,7 +2301,7 @@ namespace MasonryWall.Results
                                 sMaxHorizSpac = "Maximum spacing                             = 610 mm";
                             }
                             sMinHorizStl2 = "Ref. IBC 2000 2106.6.1/ACI 99 1.13.7.2";
-                            if (GlobalData.UnitsType == 1) // US Customary
+                            if (GlobalData.UnitsType == GlobalData.English) // US Customary
                             {
                                 NOTE = "* Use at least one #4 bar @ 24 inches ";
                             }

@@ -236,7 +236,7 @@ namespace MasonryWall.Results
 
             // The face shell thickness is the flange depth; d is the depth to steel.
             tf = GlobalData.fShellThick;
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             {
                 t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
             }
@@ -327,7 +327,7 @@ namespace MasonryWall.Results
             // The per-member arrays are created only on a wall pass and hold both members. A
             // parapet call relies on a wall call having sized them, and every wall call wipes
             // earlier parapet results.
-            if (WType_2 == 1)
+            if (WType_2 == GlobalData.MAIN_WALL)
             {
                 GlobalData.HbyT = new float[2];
                 FaLimit = new float[2];
@@ -518,14 +518,14 @@ namespace MasonryWall.Results
 
                         // For cantilevers and parapets, spot 0 is the top, spot 5 mid-height and
                         // spot 10 the base, as the detailed report's distance column shows.
-                        if (GlobalData.bCantileverWall || WType_2 == 2)
+                        if (GlobalData.bCantileverWall || WType_2 == GlobalData.PARAPET_WALL)
                         {
                             // obtain delta and moment at wall top first
                             fDeltaTop_2 = GlobalData.LCDeltaU[0, iLC_2 - 1, WType_2 - 1];
                             fDeltaMid_2 = GlobalData.LCDeltaU[5, iLC_2 - 1, WType_2 - 1];
                             fMom_2 = GlobalData.DesignMom[WType_2 - 1];
                             fAxialTop_2 = GlobalData.LCAxialU[0, iLC_2 - 1, WType_2 - 1];
-                            if (WType_2 == 1)
+                            if (WType_2 == GlobalData.MAIN_WALL)
                             {
                                 GlobalData.fTemp = GlobalData.fWallHt;
                             }
@@ -773,7 +773,7 @@ namespace MasonryWall.Results
             {
                 // Cantilevers and parapets are checked only at spot 10, the base. The top and
                 // mid-height deflections feed the cantilever magnification.
-                if (GlobalData.bCantileverWall || WType_1 == 2)
+                if (GlobalData.bCantileverWall || WType_1 == GlobalData.PARAPET_WALL)
                 {
                     // find maximum, however mid-height load pattern must be from load condition 1
                     Pu_1 = GlobalData.LCAxialU[10, j_1, WType_1 - 1];
@@ -790,7 +790,7 @@ namespace MasonryWall.Results
                     fDeltaTop_1 = GlobalData.LCDeltaU[0, j_1, WType_1 - 1];
                     fDeltaMid_1 = GlobalData.LCDeltaU[5, j_1, WType_1 - 1];
                     fAxialTop_1 = GlobalData.LCAxialU[0, j_1, WType_1 - 1];
-                    if (WType_1 == 1)
+                    if (WType_1 == GlobalData.MAIN_WALL)
                     {
                         GlobalData.fTemp = GlobalData.fWallHt;
                     }
@@ -832,7 +832,7 @@ namespace MasonryWall.Results
                     }
 
                     // spot of maximum deflection for main wall
-                    if (WType_1 == 1)
+                    if (WType_1 == GlobalData.MAIN_WALL)
                     {
                         // The maximum-deflection spot is checked separately only on the main wall,
                         // and only when it differs from both moment spots.
@@ -928,7 +928,7 @@ namespace MasonryWall.Results
             {
                 if (GlobalData.iLoadComb[iLT] != 0)
                 {
-                    if (GlobalData.bCantileverWall || WType == 2)
+                    if (GlobalData.bCantileverWall || WType == GlobalData.PARAPET_WALL)
                     {
                         // for the mid-height spot = 10 so assign it into dummy maximum spot
                         fMom = GlobalData.LCMomU[10, iLT, WType - 1];
@@ -964,7 +964,7 @@ namespace MasonryWall.Results
                         fDeltaTop = GlobalData.LCDeltaU[0, iLT, WType - 1];
                         fDeltaMid = GlobalData.LCDeltaU[5, iLT, WType - 1];
                         fAxialTop = GlobalData.LCAxialU[0, iLT, WType - 1];
-                        if (WType == 1)
+                        if (WType == GlobalData.MAIN_WALL)
                         {
                             GlobalData.fTemp = GlobalData.fWallHt;
                         }
@@ -996,7 +996,7 @@ namespace MasonryWall.Results
 
                         CrackMomInertia(ref IcrS, LCAse[iLT], GlobalData.LCbw, GlobalData.LCbf, GlobalData.LCd[iLT], GlobalData.LCAsFurn, GlobalData.LCAxial[10, iLT, WType - 1], WType);
 
-                        if (WType == 1)
+                        if (WType == GlobalData.MAIN_WALL)
                         {
                             GlobalData.fTemp = GlobalData.fWallHt;
                         }
@@ -1214,7 +1214,7 @@ namespace MasonryWall.Results
             double d3, n2, a, c, y;
             double X = 0, Cw = 0, Cf = 0, Tens = 0, F0 = 0;
 
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             {
                 t = (GlobalData.fWallThick - GlobalData.fFudgeFactor);
             }
@@ -1277,7 +1277,7 @@ namespace MasonryWall.Results
             float DeltaCr;
             float fDg;
 
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             {
                 t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
             }
@@ -1559,7 +1559,7 @@ namespace MasonryWall.Results
                 // The P-delta routines turn the moment they are given into its magnitude, so they
                 // get a copy and fMomU_1 keeps its sign.
                 float fMomPDelta = fMomU_1;
-                if (GlobalData.bCantileverWall || WType_1 == 2)
+                if (GlobalData.bCantileverWall || WType_1 == GlobalData.PARAPET_WALL)
                 {
                     // only bearing wall and parapet are cantilever wall
                     PDeltaCantilever(ref fMmag_1, ref fDmag_1, ref fMomPDelta, fAxialTop_1, fAxialWall_1, fDeltaTop_1, fDeltaMid_1, Mcr_1, Ig_1, Icr_1, WType_1);
@@ -1662,7 +1662,7 @@ namespace MasonryWall.Results
             iDeflOK_2 = true;
             for (i_2 = 1; i_2 <= 5; i_2++)
             {
-                if (GlobalData.bCantileverWall || WType_2 == 2)
+                if (GlobalData.bCantileverWall || WType_2 == GlobalData.PARAPET_WALL)
                 {
                     // obtain P-delta deflection at top of wall, find d w.r.t. mainwall
                     Pu_2 = GlobalData.LCAxialU[10, i_2 - 1, WType_2 - 1];
@@ -1680,7 +1680,7 @@ namespace MasonryWall.Results
                     fDeltaMid_2 = GlobalData.LCDeltaS[5, i_2 - 1, WType_2 - 1];
                     fMom_2 = GlobalData.LCMom[10, i_2 - 1, WType_2 - 1];
                     fAxialTop_2 = GlobalData.LCAxial[0, i_2 - 1, WType_2 - 1];
-                    if (WType_2 == 1)
+                    if (WType_2 == GlobalData.MAIN_WALL)
                     {
                         GlobalData.fTemp = GlobalData.fWallHt;
                     }
@@ -1726,7 +1726,7 @@ namespace MasonryWall.Results
                     }
 
                     // check spot of maximum deflection for main wall
-                    if (WType_2 == 1)
+                    if (WType_2 == GlobalData.MAIN_WALL)
                     {
                         GlobalData.intTemp = GlobalData.MaxDeltaSpot[i_2 - 1, WType_2 - 1];
                         Pu_2 = GlobalData.LCAxialU[GlobalData.intTemp, i_2 - 1, WType_2 - 1];
@@ -1754,7 +1754,7 @@ namespace MasonryWall.Results
 
             if (iDeflOK_2)
             {
-                if (GlobalData.bCantileverWall || WType_2 == 2)
+                if (GlobalData.bCantileverWall || WType_2 == GlobalData.PARAPET_WALL)
                 {
                     // obtain the service loads of the design load combination
                     fMom_2 = GlobalData.LCMom[10, iLC_2 - 1, WType_2 - 1];
@@ -1772,7 +1772,7 @@ namespace MasonryWall.Results
                     fDeltaTop_2 = GlobalData.LCDeltaS[0, iLC_2 - 1, WType_2 - 1];
                     fDeltaMid_2 = GlobalData.LCDeltaS[5, iLC_2 - 1, WType_2 - 1];
                     fAxialTop_2 = GlobalData.LCAxial[0, iLC_2 - 1, WType_2 - 1];
-                    if (WType_2 == 1)
+                    if (WType_2 == GlobalData.MAIN_WALL)
                     {
                         GlobalData.fTemp = GlobalData.fWallHt;
                     }
@@ -1827,7 +1827,7 @@ namespace MasonryWall.Results
             t = true;
             MasonrySubs.Instance.LoadCombLabels(GlobalData.iShrLoadComb[WType - 1], GlobalData.fStressIncr, ref sTemp2, ref GlobalData.sDesignFvStr, t);
 
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             {
                 Reslt1[0, 0] = GlobalData._MWallDocument.Format3(GlobalData.fWallHt * GlobalData.Unit.Ft, GlobalData.Unit.FtFmt);
                 Reslt1Text[0, 0] = "Wall Height";
@@ -1966,7 +1966,7 @@ namespace MasonryWall.Results
             LCReslt1Text[0, 2] = "Mu\r(" + GlobalData.Unit.FtLbStr + ")";
             LCReslt1Text[0, 3] = "Pu\r(" + GlobalData.Unit.LbfStr + ")";
             LCReslt1Text[0, 4] = "Vu\r(" + GlobalData.Unit.LbfStr + ")";
-            if (GlobalData.UnitsType == 1)
+            if (GlobalData.UnitsType == GlobalData.English)
             {
                 LCReslt1Text[0, 5] = "Delta ser.\r  δ ser. (" + GlobalData.Unit.IncStr + ")";
                 LCReslt1Text[0, 6] = "Delta ult.\r  δ ult.  (" + GlobalData.Unit.IncStr + ")";
@@ -1980,7 +1980,7 @@ namespace MasonryWall.Results
             Fmt = 0f;
             for (l = 0; l <= 10; l++)
             {
-                if (WType == 1)
+                if (WType == GlobalData.MAIN_WALL)
                 {
                     SpotHt = GlobalData.fWallHt;
                 }
@@ -2025,7 +2025,7 @@ namespace MasonryWall.Results
             LCReslt2[2, 0] = GlobalData._MWallDocument.Format3(GlobalData.LCbw * GlobalData.Unit.Inc, GlobalData.Unit.IncFmt);
             LCReslt2Text[2, 0] = "Effect. Core Width,|b'";
             LCReslt2Text[2, 1] = GlobalData.Unit.IncStr;
-            if (GlobalData.UnitsType == 1)
+            if (GlobalData.UnitsType == GlobalData.English)
             {
                 LCReslt2[3, 0] = GlobalData._MWallDocument.Format3(GlobalData.LCIg * Math.Pow(GlobalData.Unit.Inc, 4.0), GlobalData.Unit.IncFmt);
             }
@@ -2035,7 +2035,7 @@ namespace MasonryWall.Results
             }
             LCReslt2Text[3, 0] = "Moment of Inertia,|Ig";
             LCReslt2Text[3, 1] = GlobalData.Unit.IncStr + "^4";
-            if (GlobalData.UnitsType == 1)
+            if (GlobalData.UnitsType == GlobalData.English)
             {
                 LCReslt2[4, 0] = GlobalData._MWallDocument.Format3(GlobalData.LCS * Math.Pow(GlobalData.Unit.Inc, 3.0), GlobalData.Unit.IncFmt);
             }
@@ -2101,7 +2101,7 @@ namespace MasonryWall.Results
                 sTemp1 = GlobalData._MWallDocument.FmtRebarDesign(iBarN, GlobalData.DesignSpa[iBarN - 1, WType - 1]);
                 fHt = MasonrySubs.Instance.fUnbrHeight(WType);
 
-                if (WType == 1)
+                if (WType == GlobalData.MAIN_WALL)
                 {
                     t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
                 }
@@ -2124,12 +2124,12 @@ namespace MasonryWall.Results
                 sLine9 = "                                                  |  Delta     Delta           |";
                 sLine10 = "No.  Dist From    Mu        Pu        Vu          | Service   Ultimate    Mu   |";
 
-                if (GlobalData.UnitsType == 3)
+                if (GlobalData.UnitsType == GlobalData.MetricMKS)
                 {
                     sLine5 = "Size     (mm.)      (mm.)    (Kg-m.)    (Kg-m.)     (Kg.)   (mm. o.c.)";
                     sLine12 = "     Bot (m.)   (Kg-m.)    (Kg.)     (Kg.)           (mm.)     (mm.)    (Kg-m.) ";
                 }
-                else if (GlobalData.UnitsType == 1)
+                else if (GlobalData.UnitsType == GlobalData.English)
                 {
                     sLine5 = "Size     (in.)      (in.)    (ft-lb)    (ft-lb)     (lbs)   (in. o.c.)";
                     sLine12 = "     Bot (ft)   (ft-lb)    (lbs)     (lbs)           (in.)     (in.)    (ft-lb) ";
@@ -2149,7 +2149,7 @@ namespace MasonryWall.Results
                 GlobalData.LCReslt2 = new string[7, 2];
                 GlobalData.LCReslt2Text = new string[7, 4];
                 // && binds tighter than ||, so each pair is tested as a unit.
-                if (Pr[2] && WType == 1 || Pr[4] && WType == 2)
+                if (Pr[2] && WType == GlobalData.MAIN_WALL || Pr[4] && WType == GlobalData.PARAPET_WALL)
                 {
                     FormatSummaryUBCS(WType, ref GlobalData.Reslt1, ref GlobalData.Reslt1Text, ref GlobalData.Reslt2, ref GlobalData.Reslt2Text);
                     MWPrint.Instance.PrintLine("DESIGN LOADS:  (Based On Statics)");
@@ -2169,7 +2169,7 @@ namespace MasonryWall.Results
                     GlobalData.sTemp = GlobalData._MWallDocument.Format3(fHt * GlobalData.Unit.Ft / 12f, GlobalData.Unit.FtFmt);
                     MWPrint.Instance.PrintLine("Effective Height,                        h' = " + GlobalData.sTemp + GlobalData.Unit.FtStr);
                     MWPrint.Instance.PrintLine("h'/t Ratio                                  = " + GlobalData.Reslt1[4, 0]);
-                    if (WType == 1)
+                    if (WType == GlobalData.MAIN_WALL)
                     {
                         v = "Seismic Force, (IBC 2000 1620.1.7)       Fp =";
                     }
@@ -2246,7 +2246,7 @@ namespace MasonryWall.Results
                     {
                         case "Category A":
                         case "Category B":
-                            if (GlobalData.UnitsType == 1)
+                            if (GlobalData.UnitsType == GlobalData.English)
                             {
                                 MWPrint.Instance.PrintLine("Max. vertical bar spacing is 72 inch per ACI 99 2.3.3.3 (commentary)");
                             }
@@ -2257,7 +2257,7 @@ namespace MasonryWall.Results
                             MWPrint.Instance.PrintLine("IBC 2000 places no limits on bar spacing so ACI limits are assumed");
                             break;
                         case "Category C":
-                            if (GlobalData.UnitsType == 1)
+                            if (GlobalData.UnitsType == GlobalData.English)
                             {
                                 MWPrint.Instance.PrintLine("Max. vertical bar spacing is 48 inch per IBC 2000 2106.4.1.3");
                             }
@@ -2269,7 +2269,7 @@ namespace MasonryWall.Results
                         case "Category D": 
                         case "Category E":
                         case "Category F":
-                            if (GlobalData.UnitsType == 1)
+                            if (GlobalData.UnitsType == GlobalData.English)
                             {
                                 MWPrint.Instance.PrintLine("Max. vertical bar spacing is 48 inch for running bond and 24 inch for stack bond");
                             }
@@ -2283,7 +2283,7 @@ namespace MasonryWall.Results
                             break;
                     }
 
-                    if (GlobalData.UnitsType == 1)
+                    if (GlobalData.UnitsType == GlobalData.English)
                     {
                         if (GlobalData.fWallThick <= 4.0f)
                         {
@@ -2320,7 +2320,7 @@ namespace MasonryWall.Results
                     GlobalData.IsFirstPage = false;
                 }
 
-                if (Pr[3] && WType == 1 || Pr[5] && WType == 2)
+                if (Pr[3] && WType == GlobalData.MAIN_WALL || Pr[5] && WType == GlobalData.PARAPET_WALL)
                 {
                     // Must run before FormatDetailUBCS, which reads the LC arrays it fills.
                     LCDesignUBCS(iBarN, WType);
@@ -2335,7 +2335,7 @@ namespace MasonryWall.Results
                             }
                             FormatDetailUBCS(WType, l, ref GlobalData.LCReslt1, ref GlobalData.LCReslt1Text, ref GlobalData.LCReslt2, ref GlobalData.LCReslt2Text);
 
-                            if (WType == 1)
+                            if (WType == GlobalData.MAIN_WALL)
                             {
                                 MWPrint.Instance.PrintLine("DETAILED RESULTS FOR MAIN WALL:");
                             }
@@ -2407,7 +2407,7 @@ namespace MasonryWall.Results
                             GlobalData.sTemp = GlobalData._MWallDocument.Format3(LCa[l - 1] * GlobalData.Unit.Inc, GlobalData.Unit.AsFFmt);
                             MWPrint.Instance.PrintLine("Depth of Compression Block,            a =  " + GlobalData.sTemp + GlobalData.Unit.IncStr);
                             v = "Cracked Moment of Inertia,           Icr =  ";
-                            if (GlobalData.UnitsType == 1)
+                            if (GlobalData.UnitsType == GlobalData.English)
                             {
                                 MWPrint.Instance.PrintLine(v + GlobalData._MWallDocument.Format3(LCIcr[l - 1] * Math.Pow(GlobalData.Unit.Inc, 4.0), GlobalData.Unit.IncFmt) + GlobalData.Unit.IncStr + "^4" + sLine1);
                             }

@@ -122,7 +122,7 @@ namespace MasonryWall.Results
                 int iWalls = GlobalData.fParapetHt > 0 ? 2 : 1;
                 for (int WType = 1; WType <= iWalls; WType++)
                 {
-                    int iDesign = WType == 1 ? RebarDesignWall : RebarDesignParapet;
+                    int iDesign = WType == GlobalData.MAIN_WALL ? RebarDesignWall : RebarDesignParapet;
                     if (m_Lines.Count > 0)
                     {
                         InsertPageBreak();
@@ -224,7 +224,7 @@ namespace MasonryWall.Results
             else
                 UnReinfWall.Instance.FormatSummaryUnReinf(WType, ref GlobalData.Reslt1, ref GlobalData.Reslt1Text, ref GlobalData.Reslt2, ref GlobalData.Reslt2Text);
 
-            PrintLine(WType == 1 ? "ANALYSIS RESULTS FOR MAIN WALL:" : "ANALYSIS RESULTS FOR PARAPET:");
+            PrintLine(WType == GlobalData.MAIN_WALL ? "ANALYSIS RESULTS FOR MAIN WALL:" : "ANALYSIS RESULTS FOR PARAPET:");
             sDash();
             for (int iRow = 0; iRow < 9; iRow++)
             {

@@ -41,7 +41,7 @@ namespace MasonryWall.Results
 
             try
             {
-                if (WType == 1)
+                if (WType == GlobalData.MAIN_WALL)
                 {
                     d = GlobalData.fWallCgs;
                     t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
@@ -288,7 +288,7 @@ namespace MasonryWall.Results
                 // equals Mu*12. Example: Mu 2.5 gives a = 30.
                 a = Mu * 12 / 0.8f * 0.8f;
                 
-                if (WType == 1)
+                if (WType == GlobalData.MAIN_WALL)
                 {
                     dDepth = GlobalData.fWallThick - GlobalData.fFudgeFactor;
                 }

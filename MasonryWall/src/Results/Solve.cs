@@ -393,7 +393,7 @@ namespace MasonryWall.Results
             GlobalData.LCReslt2[0, 1] = GlobalData.MinimumAs;
 
             // UnitsType 1 shows inch units; any other value shows millimetre units.
-            if (GlobalData.UnitsType == 1)
+            if (GlobalData.UnitsType == GlobalData.English)
             {
                 GlobalData.LCReslt2Text[0, 1] = " in.^2";
                 GlobalData.LCReslt2Text[0, 3] = " in.^2";
@@ -414,7 +414,7 @@ namespace MasonryWall.Results
         //PROGRAM DESCRIPTION: Renames the frame in the Summary tab with the associated label.
         public void ChangeLblCaption(int WType)
         {
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             {
                 GlobalData.lblWallSummary.Content = "MAIN WALL RESULTS:";
             }

@@ -144,7 +144,7 @@ namespace MasonryWall.Results
             Fa = 0.0f;
             q = 0.0f;
             // Setup initial conditions
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             { 
                 // Index 0 is the main wall and index 1 the parapet. These arrays are only created
                 // on a WType 1 call, so a parapet call relies on an earlier main-wall call, and
@@ -156,7 +156,7 @@ namespace MasonryWall.Results
                 GlobalData.iShrLoadComb = new int[2]; 
             }
             // Set temporary t
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             {
                 // t is the nominal thickness minus fFudgeFactor. PrintUnReinf reports it as the
                 // actual thickness.
@@ -185,7 +185,7 @@ namespace MasonryWall.Results
                 iMaxNumGroutSpa = 7; 
             }
             int tempIteration = iMaxNumGroutSpa;            
-            if (WType == 1) // check the wall in the top and bottom story
+            if (WType == GlobalData.MAIN_WALL) // check the wall in the top and bottom story
             {             
                 // URFbAll, URFvAll and the per-spacing result arrays also exist only after a
                 // main-wall call. Rows are grout spacings and columns are wall types.
@@ -215,7 +215,7 @@ namespace MasonryWall.Results
                         // The label is i cell spacings in display units, e.g. 3 * 8 = 24. US units
                         // (UnitsType 1) put a space before the unit string.
                         GlobalData.sTemp = string.Format("{0:#0}", i * GlobalData.fCellSpacing * GlobalData.Unit.Inc);                     
-                        if (GlobalData.UnitsType == 1)
+                        if (GlobalData.UnitsType == GlobalData.English)
                         {
                             GlobalData.URSpa[i - 1] = GlobalData.sTemp + " " + GlobalData.Unit.IncStr;
                         }
@@ -437,7 +437,7 @@ namespace MasonryWall.Results
             // Call subroutine to weed out unused load combinations
             tempArr = new int[GlobalData.iLoadComb.Length + 1];
             AnalysisSubs.Instance.WeedOutLoadComb(ref tempArr, WType);
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             {
                 t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
             }
@@ -772,7 +772,7 @@ namespace MasonryWall.Results
                 fTempDesignFt2 = GlobalData.fStressIncr * fTempDesignFt2;
             }
             MasonrySubs.Instance.LoadCombLabels(GlobalData.iShrLoadComb[WType - 1], GlobalData.fStressIncr, ref sDesignLCfvStr, ref GlobalData.sDesignFvStr, tempBool);
-            if (WType == 1)
+            if (WType == GlobalData.MAIN_WALL)
             {
                 Reslt1[0, 0] = GlobalData._MWallDocument.Format3(GlobalData.fWallHt * GlobalData.Unit.Ft, GlobalData.Unit.FtFmt);
                 Reslt1Text[0, 0] = "Wall Height";
@@ -924,7 +924,7 @@ namespace MasonryWall.Results
             tempHeight = 0.0f;
             for (i = 0;i <= 10; i++)
             {
-                if (WType == 1) // WALL MAIN WALL
+                if (WType == GlobalData.MAIN_WALL) // WALL MAIN WALL
                 {
                     tempHt = GlobalData.fWallHt;
                 }
@@ -957,7 +957,7 @@ namespace MasonryWall.Results
             LCReslt2[4, 0] = GlobalData._MWallDocument.Format3(GlobalData.LCAe * Math.Pow(GlobalData.Unit.Inc,2.0f), GlobalData.Unit.IncFmt);
             LCReslt2Text[4, 0] = "Solid Masonry Area,|Ae";
             LCReslt2Text[4, 1] = GlobalData.Unit.IncStr + "^2";
-            if (GlobalData.UnitsType == 1) 
+            if (GlobalData.UnitsType == GlobalData.English) 
             {                
                 LCReslt2[5, 0] = GlobalData._MWallDocument.Format3(GlobalData.LCIg * Math.Pow(GlobalData.Unit.Inc, 4.0f), GlobalData.Unit.IncFmt);
             }
@@ -968,7 +968,7 @@ namespace MasonryWall.Results
             }
             LCReslt2Text[5, 0] = "Moment of Inertia,|Ig";
             LCReslt2Text[5, 1] = GlobalData.Unit.IncStr + "^4";
-            if (GlobalData.UnitsType == 1)
+            if (GlobalData.UnitsType == GlobalData.English)
             {
                 LCReslt2[6, 0] = GlobalData._MWallDocument.Format3(GlobalData.LCS * Math.Pow(GlobalData.Unit.Inc, 3.0f), GlobalData.Unit.IncFmt);
             }
@@ -1017,7 +1017,7 @@ namespace MasonryWall.Results
                 AnalysisSubs.Instance.WeedOutLoadComb(ref iLoadCopy, WType); // weed out unused load comb
                 // Calculate unsupported height, H               
                 H = MasonrySubs.Instance.fUnbrHeight(WType);
-                if (WType == 1)
+                if (WType == GlobalData.MAIN_WALL)
                 {
                     t = GlobalData.fWallThick - GlobalData.fFudgeFactor;
                 }
@@ -1047,7 +1047,7 @@ namespace MasonryWall.Results
                 sPerStrip = " / " + GlobalData.sTemp + GlobalData.Unit.IncStr; 
                 GlobalData.bReinfWall = false;               
                 AnalysisSubs.Instance.MinSteel(ref sMinVertStl, ref sMinHorizStl, ref sMinHorizStl2, ref sMaxHorizSpac, ref sNote, GlobalData.bReinfWall);
-                if (GlobalData.UnitsType == 3) // Metric Units
+                if (GlobalData.UnitsType == GlobalData.MetricMKS) // Metric Units
                 {
                     GlobalData.sTemp = "(VQ/Ib)"; 
                     SlSolidStr = " Grout   fa, Kg/cm² fb, Kg/cm²   fv, Kg/cm²  ft, Kg/cm² Comb. Stress"; 
@@ -1055,7 +1055,7 @@ namespace MasonryWall.Results
                     SlNoStr = "No.  Dist From    Mom.     Axial     Shear  ft, Kg/cm²  Comb. Stress"; 
                     szTemp = "     Bot (m.)   (Kg-m.)    (Kg.)     (Kg.)   (fa-fb)   (fa/Fa+fb/Fb)";
                 }
-                else if (GlobalData.UnitsType == 1) 
+                else if (GlobalData.UnitsType == GlobalData.English) 
                 {
                     GlobalData.sTemp = "(VQ/Ib)"; 
                     SlSolidStr = " Grout    fa, psi   fb, psi      fv, psi     ft, psi    Comb. Stress"; 
@@ -1083,7 +1083,7 @@ namespace MasonryWall.Results
                 GlobalData.LCReslt2Text = new string[7, 4]; 
                 // Pr[2] and Pr[4] request the summary for the main wall and parapet. Pr[3] and
                 // Pr[5] request the details.
-                if ((Pr[2] && WType == 1) || (Pr[4] && WType == 2)) 
+                if ((Pr[2] && WType == GlobalData.MAIN_WALL) || (Pr[4] && WType == GlobalData.PARAPET_WALL)) 
                 { 
                     FormatSummaryUnReinf(WType, ref GlobalData.Reslt1, ref GlobalData.Reslt1Text, ref GlobalData.Reslt2, ref GlobalData.Reslt2Text);
                     MWPrint.Instance.PrintLine("DESIGN LOADS:");
@@ -1106,7 +1106,7 @@ namespace MasonryWall.Results
                     GlobalData.sTemp = GlobalData._MWallDocument.Format3(H / t, "##0.00");
                     MWPrint.Instance.PrintLine("h'/t Ratio                                  = " + GlobalData.sTemp);                                    
                      // Seismic Load calculation section
-                    if (WType == 1) // A Main wall
+                    if (WType == GlobalData.MAIN_WALL) // A Main wall
                     {
                         szTemp2 = "Seismic Force, (IBC 2000 1620.1.7)       Fp =";
                     }
@@ -1154,7 +1154,7 @@ namespace MasonryWall.Results
                     // break.
                     GlobalData.IsFirstPage = false;
                 }
-                if ((Pr[3] && WType == 1) || (Pr[5] && WType == 2))
+                if ((Pr[3] && WType == GlobalData.MAIN_WALL) || (Pr[5] && WType == GlobalData.PARAPET_WALL))
                 {
                     // LCDesignUnReinf restores iLoadComb to the state it found, so the loop below
                     // sees the combinations as weeded at the top of this method.
@@ -1172,7 +1172,7 @@ namespace MasonryWall.Results
                                 GlobalData.IsFirstPage = false;
                             }                            
                             FormatDetailUnReinf(WType, ii, ref GlobalData.LCReslt1, ref GlobalData.LCReslt1Text, ref GlobalData.LCReslt2, ref GlobalData.LCReslt2Text);
-                            if (WType == 1)
+                            if (WType == GlobalData.MAIN_WALL)
                             {
                                 MWPrint.Instance.PrintLine("DETAILED RESULTS FOR MAIN WALL:");
                             }
