@@ -290,9 +290,9 @@ namespace MasonryWall
                 // holds.
                 if (GlobalData.bDemo == true)
                 {
-                    GlobalData.C_dbData[GlobalData.WALL_HT].Text = Convert.ToString(15);
-                    GlobalData.C_dbData[GlobalData.WALL_THICK].Text = Convert.ToString(8);
-                    GlobalData.C_dbData[GlobalData.FS_FLD].Text = Convert.ToString(18);
+                    GlobalData.C_dbData[GlobalData.WALL_HT].Text = "15";
+                    GlobalData.C_dbData[GlobalData.WALL_THICK].Text = "8";
+                    GlobalData.C_dbData[GlobalData.FS_FLD].Text = "18";
                 }
 
 
@@ -649,7 +649,7 @@ namespace MasonryWall
                         strFullName = fileDialog.FileName;
                         // The default.qwl file in the startup folder cannot be used as a save
                         // target. The comparison ignores case.
-                        if (fileDialog.FileName.ToLower() == WinForms.Application.StartupPath.ToString().ToLower() + "\\default.qwl")
+                        if (fileDialog.FileName.ToLower() == WinForms.Application.StartupPath.ToLower() + "\\default.qwl")
                         {
                             MessageBox.Show("File not saved, please use a different file name", "Masonry Wall", MessageBoxButton.OK, MessageBoxImage.Information);
                             return;
@@ -709,7 +709,7 @@ namespace MasonryWall
                 tw.WriteLine(GlobalData.UserFa);
 
                 for (i = 0; i < GlobalData.C_dbData.Length; i++)
-                    tw.WriteLine('"' + GlobalData.C_dbData[i].Text.ToString() + '"');
+                    tw.WriteLine('"' + GlobalData.C_dbData[i].Text + '"');
 
                 // Blank combo values are replaced with the same defaults the loader uses, so a
                 // saved file always loads in the version 5 layout.
@@ -765,34 +765,34 @@ namespace MasonryWall
                 }
 
 
-                tw.WriteLine('"' + GlobalData.C_txtType[0].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtMagnitude[0].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtStart[0].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtEnd[0].Text.ToString() + '"');
+                tw.WriteLine('"' + GlobalData.C_txtType[0].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtMagnitude[0].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtStart[0].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtEnd[0].Text + '"');
 
-                tw.WriteLine('"' + GlobalData.C_txtType[1].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtMagnitude[1].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtStart[1].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtEnd[1].Text.ToString() + '"');
-
-
-                tw.WriteLine('"' + GlobalData.C_txtType[2].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtMagnitude[2].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtStart[2].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtEnd[2].Text.ToString() + '"');
+                tw.WriteLine('"' + GlobalData.C_txtType[1].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtMagnitude[1].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtStart[1].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtEnd[1].Text + '"');
 
 
-                tw.WriteLine('"' + GlobalData.C_txtType[3].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtMagnitude[3].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtStart[3].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtEnd[3].Text.ToString() + '"');
+                tw.WriteLine('"' + GlobalData.C_txtType[2].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtMagnitude[2].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtStart[2].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtEnd[2].Text + '"');
 
 
-                tw.WriteLine('"' + GlobalData.C_txtType[4].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtMagnitude[4].Text.ToString() + '"');
+                tw.WriteLine('"' + GlobalData.C_txtType[3].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtMagnitude[3].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtStart[3].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtEnd[3].Text + '"');
 
-                tw.WriteLine('"' + GlobalData.C_txtStart[4].Text.ToString() + '"');
-                tw.WriteLine('"' + GlobalData.C_txtEnd[4].Text.ToString() + '"');
+
+                tw.WriteLine('"' + GlobalData.C_txtType[4].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtMagnitude[4].Text + '"');
+
+                tw.WriteLine('"' + GlobalData.C_txtStart[4].Text + '"');
+                tw.WriteLine('"' + GlobalData.C_txtEnd[4].Text + '"');
 
 
 

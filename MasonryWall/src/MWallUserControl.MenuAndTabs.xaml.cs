@@ -390,13 +390,13 @@ namespace MasonryWall
 
                 //LOAD VALUE Cntrls
                 // as loads are not range checked before saved as default
-                swWrite.WriteLine(VB.Strings.Chr(34) + GlobalData.cboSiteClass.Text.ToString() + VB.Strings.Chr(34));
+                swWrite.WriteLine(VB.Strings.Chr(34) + GlobalData.cboSiteClass.Text + VB.Strings.Chr(34));
                 // C_dbData 6, 17 and 19-34 are the load fields stored as defaults. Other indexes
                 // are not saved.
-                swWrite.WriteLine(VB.Strings.Chr(34) + GlobalData.C_dbData[GlobalData.WALL_WIDTH].Text.ToString() + VB.Strings.Chr(34));
-                swWrite.WriteLine(VB.Strings.Chr(34) + GlobalData.C_dbData[GlobalData.Ss].Text.ToString() + VB.Strings.Chr(34));
+                swWrite.WriteLine(VB.Strings.Chr(34) + GlobalData.C_dbData[GlobalData.WALL_WIDTH].Text + VB.Strings.Chr(34));
+                swWrite.WriteLine(VB.Strings.Chr(34) + GlobalData.C_dbData[GlobalData.Ss].Text + VB.Strings.Chr(34));
                 for (i = 19; i <= 34; i++)
-                    swWrite.WriteLine(VB.Strings.Chr(34) + GlobalData.C_dbData[i].Text.ToString() + VB.Strings.Chr(34));
+                    swWrite.WriteLine(VB.Strings.Chr(34) + GlobalData.C_dbData[i].Text + VB.Strings.Chr(34));
                 //mWall Design Options,  Part 2
                 for (i = 0; i <= 1; i++)
                 {

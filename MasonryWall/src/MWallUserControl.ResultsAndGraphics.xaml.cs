@@ -492,7 +492,7 @@ namespace MasonryWall
             {
                 // gWType 1 selects the main-wall dimensions. Any other value shows the parapet
                 // dimensions.
-                if (Convert.ToBoolean(plotwall_obj.gWType == GlobalData.MAIN_WALL))
+                if (plotwall_obj.gWType == GlobalData.MAIN_WALL)
                 {
                     lblWallHeight.Content = "Wall Height";
                     lblWallThickness.Content = "Wall Thickness";
@@ -669,7 +669,7 @@ namespace MasonryWall
                 // Drawing needs a load type and positive values in the first three C_dbData
                 // fields. Convert.ToSingle throws on non-numeric text, and that exception is
                 // rethrown to the caller.
-                if ((GlobalData.sLoadType != null && GlobalData.sLoadType.Length != 0) && Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_HT].Text.ToString()) > 0 && Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_THICK].Text.ToString()) > 0 && Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_CGS].Text.ToString()) > 0)
+                if ((GlobalData.sLoadType != null && GlobalData.sLoadType.Length != 0) && Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_HT].Text) > 0 && Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_THICK].Text) > 0 && Convert.ToSingle(GlobalData.C_dbData[GlobalData.WALL_CGS].Text) > 0)
                 {
  
                     RefreshSeismicLoad();

@@ -236,18 +236,18 @@ namespace MasonryWall.MWall
                 // All twelve factors are read again on every exit from any factor box, so a box
                 // that does not parse sends control to the catch, even if it is not the box being
                 // left.
-                GlobalData.LC1DLF = System.Convert.ToSingle(GlobalData.LCLF[0].Text.ToString());
-                GlobalData.LC1LLF = System.Convert.ToSingle(GlobalData.LCLF[1].Text.ToString());
-                GlobalData.LC2DLF = System.Convert.ToSingle(GlobalData.LCLF[2].Text.ToString());
-                GlobalData.LC2LLF = System.Convert.ToSingle(GlobalData.LCLF[3].Text.ToString());
-                GlobalData.LC2WLF = System.Convert.ToSingle(GlobalData.LCLF[4].Text.ToString());
-                GlobalData.LC3DLF = System.Convert.ToSingle(GlobalData.LCLF[5].Text.ToString());
-                GlobalData.LC3LLF = System.Convert.ToSingle(GlobalData.LCLF[6].Text.ToString());
-                GlobalData.LC3SLF = System.Convert.ToSingle(GlobalData.LCLF[7].Text.ToString());
-                GlobalData.LC4DLF = System.Convert.ToSingle(GlobalData.LCLF[8].Text.ToString());
-                GlobalData.LC4WLF = System.Convert.ToSingle(GlobalData.LCLF[9].Text.ToString());
-                GlobalData.LC5DLF = System.Convert.ToSingle(GlobalData.LCLF[10].Text.ToString());
-                GlobalData.LC5SLF = System.Convert.ToSingle(GlobalData.LCLF[11].Text.ToString());
+                GlobalData.LC1DLF = System.Convert.ToSingle(GlobalData.LCLF[0].Text);
+                GlobalData.LC1LLF = System.Convert.ToSingle(GlobalData.LCLF[1].Text);
+                GlobalData.LC2DLF = System.Convert.ToSingle(GlobalData.LCLF[2].Text);
+                GlobalData.LC2LLF = System.Convert.ToSingle(GlobalData.LCLF[3].Text);
+                GlobalData.LC2WLF = System.Convert.ToSingle(GlobalData.LCLF[4].Text);
+                GlobalData.LC3DLF = System.Convert.ToSingle(GlobalData.LCLF[5].Text);
+                GlobalData.LC3LLF = System.Convert.ToSingle(GlobalData.LCLF[6].Text);
+                GlobalData.LC3SLF = System.Convert.ToSingle(GlobalData.LCLF[7].Text);
+                GlobalData.LC4DLF = System.Convert.ToSingle(GlobalData.LCLF[8].Text);
+                GlobalData.LC4WLF = System.Convert.ToSingle(GlobalData.LCLF[9].Text);
+                GlobalData.LC5DLF = System.Convert.ToSingle(GlobalData.LCLF[10].Text);
+                GlobalData.LC5SLF = System.Convert.ToSingle(GlobalData.LCLF[11].Text);
 
                 GlobalData._MWallDocument.GetDecimalFormat(txtBox);
                 txtBox.TextAlignment = TextAlignment.Right;

@@ -1066,9 +1066,9 @@ namespace MasonryWall.MWall
                     GlobalData.C_dbData[GlobalData.PARAPET_HT].IsEnabled = false;
                     GlobalData.C_dbData[GlobalData.PARAPET_THICK].IsEnabled = false;
                     GlobalData.C_dbData[GlobalData.PARAPET_CGS].IsEnabled = false;
-                    GlobalData.C_dbData[GlobalData.PARAPET_HT].Text = Convert.ToString(0);
-                    GlobalData.C_dbData[GlobalData.PARAPET_THICK].Text = Convert.ToString(0);
-                    GlobalData.C_dbData[GlobalData.PARAPET_CGS].Text = Convert.ToString(0);
+                    GlobalData.C_dbData[GlobalData.PARAPET_HT].Text = "0";
+                    GlobalData.C_dbData[GlobalData.PARAPET_THICK].Text = "0";
+                    GlobalData.C_dbData[GlobalData.PARAPET_CGS].Text = "0";
                 }
                 else
                 {
