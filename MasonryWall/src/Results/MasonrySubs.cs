@@ -462,7 +462,7 @@ namespace MasonryWall.Results
         /// </summary>
         public float MomInertia(float bw, float bf, float t)
         {
-            float Twoval = 0;
+            float FlangeArea = 0;
             float a1 = 0;
             float a2 = 0;
             float dY1 = 0;
@@ -487,9 +487,9 @@ namespace MasonryWall.Results
                     a1 = bw * t * t * t / 12;
                     //a2 = difference between web and flange width?
                     a2 = bf - bw;
-                    Twoval = GlobalData.fShellThick * a2;
+                    FlangeArea = GlobalData.fShellThick * a2;
                     dY1 = (t - GlobalData.fShellThick) / 2f;
-                    dInrtFlange = Convert.ToSingle(2 * (a2 * System.Math.Pow(GlobalData.fShellThick, 3) / 12 + Twoval * dY1 * dY1));
+                    dInrtFlange = Convert.ToSingle(2 * (a2 * System.Math.Pow(GlobalData.fShellThick, 3) / 12 + FlangeArea * dY1 * dY1));
                     I = a1 + dInrtFlange;
                 }
             }
@@ -584,9 +584,9 @@ namespace MasonryWall.Results
             float Bm = 0;
             float Cs = 0;
             float B = 0;
-            float Jbeecube = 0;
-            float Jbee = 0;
-            float Jcube = 0;
+            float nAs = 0;
+            float QuadA = 0;
+            float QuadB = 0;
             float n = 0;
             float wt = 0;
             float T = 0;
@@ -640,15 +640,15 @@ namespace MasonryWall.Results
                 {
                     //K(JD) is great enough that there is a compression shell for compression
                     //Interesting how both conditions appear in the equations here for k
-                    Jbeecube = fAsFurn * GlobalData.Wall.ModRatio;
+                    nAs = fAsFurn * GlobalData.Wall.ModRatio;
                     // Transformed-section quadratic for the neutral-axis depth T: (bw/2)T^2 +
                     // (n*As + (bf-bw)*shell)T - (n*As*d + (bf-bw)*shell^2/2) = 0. It comes from
                     // balancing the first moments of the compressed flange and web against the
                     // steel.
-                    Jbee = bw / 2f;
-                    Jcube = Jbeecube + (bf - bw) * GlobalData.fShellThick;
-                    n = Convert.ToSingle(-(Jbeecube * d + (bf - bw) * System.Math.Pow(GlobalData.fShellThick, 2) / 2));
-                    wt = Jcube * Jcube - 4 * Jbee * n;
+                    QuadA = bw / 2f;
+                    QuadB = nAs + (bf - bw) * GlobalData.fShellThick;
+                    n = Convert.ToSingle(-(nAs * d + (bf - bw) * System.Math.Pow(GlobalData.fShellThick, 2) / 2));
+                    wt = QuadB * QuadB - 4 * QuadA * n;
                     // No real root, so the result is flagged with Mall = -99 and the method
                     // returns early.
                     if (wt < 0)
@@ -658,7 +658,7 @@ namespace MasonryWall.Results
                     }
                     // The positive root is taken. T becomes both the depth y and, divided by d,
                     // the new k.
-                    T = Convert.ToSingle(-Jcube + System.Math.Sqrt(wt)) / (2 * Jbee);
+                    T = Convert.ToSingle(-QuadB + System.Math.Sqrt(wt)) / (2 * QuadA);
                     C = T / d;
                     k = C;
                     y = T;

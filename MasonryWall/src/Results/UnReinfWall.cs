@@ -614,9 +614,9 @@ namespace MasonryWall.Results
             float Fv;
             float S;
             float fa, fb;
-            float abb3t;
-            float abb3max;
-            float abb3s;
+            float CombRatio;
+            float TensRatio;
+            float GovRatio;
             float ShrMax;
             float ChkBnd;
 
@@ -660,38 +660,38 @@ namespace MasonryWall.Results
                 // combined ratio and the tension ratio.
                 fa = GlobalData.MaxAxial[ii - 1, WType - 1] / Ae; 
                 fb = Math.Abs(GlobalData.MaxMom[ii - 1, WType - 1] * 12.0f / Sx);
-                abb3t = (fa / Fa + (fb / Fb)); 
-                abb3max = fb / Ft - fa / Ft;
-                if (abb3max > abb3t)
+                CombRatio = (fa / Fa + (fb / Fb)); 
+                TensRatio = fb / Ft - fa / Ft;
+                if (TensRatio > CombRatio)
                 {
-                    abb3s = abb3max;
+                    GovRatio = TensRatio;
                 }
                 else
                 {
-                    abb3s = abb3t;
+                    GovRatio = CombRatio;
                 }
-                if (abb3s > max)
+                if (GovRatio > max)
                 {
-                    max = abb3s;
+                    max = GovRatio;
                     GlobalData.DesignMom[WType - 1] = GlobalData.MaxMom[ii - 1, WType - 1];
                     GlobalData.DesignAxial[WType - 1] = GlobalData.MaxAxial[ii - 1, WType - 1];
                     GlobalData.iDesignLoadComb[WType - 1] = ii;
                 }
                 fa = GlobalData.MinAxial[ii - 1 , WType - 1] / Ae;
                 fb = Math.Abs(GlobalData.MinMom[ii - 1, WType - 1] * 12.0f / Sx);
-                abb3t = fa / Fa + (fb / Fb);
-                abb3max = fb / Ft - fa / Ft;
-                if (abb3max > abb3t)
+                CombRatio = fa / Fa + (fb / Fb);
+                TensRatio = fb / Ft - fa / Ft;
+                if (TensRatio > CombRatio)
                 {
-                    abb3s = abb3max;
+                    GovRatio = TensRatio;
                 }
                 else
                 {
-                    abb3s = abb3t;
+                    GovRatio = CombRatio;
                 }
-                if (abb3s > max)
+                if (GovRatio > max)
                 {
-                    max = abb3s;
+                    max = GovRatio;
                     GlobalData.DesignMom[WType - 1] = GlobalData.MinMom[ii - 1, WType - 1];
                     GlobalData.DesignAxial[WType - 1] = GlobalData.MinAxial[ii - 1, WType - 1];
                     GlobalData.iDesignLoadComb[WType - 1] = ii;
@@ -704,15 +704,15 @@ namespace MasonryWall.Results
                     ChkBnd = fa - fb;
                     if (ChkBnd < 0)
                     {
-                        abb3s = Math.Abs(ChkBnd / Ft);
+                        GovRatio = Math.Abs(ChkBnd / Ft);
                     }
                     else
                     {
-                        abb3s = 0.0f;
+                        GovRatio = 0.0f;
                     }
-                    if (abb3s > max)
+                    if (GovRatio > max)
                     {
-                        max = abb3s;
+                        max = GovRatio;
                         GlobalData.DesignMom[WType - 1] = GlobalData.LCMom[iii , ii-1, WType-1];
                         GlobalData.DesignAxial[WType - 1] = GlobalData.LCAxial[iii , ii-1, WType-1];
                         GlobalData.iDesignLoadComb[WType - 1] = ii;
@@ -722,19 +722,19 @@ namespace MasonryWall.Results
                 // DesignUnReinf reads the axial load there.
                 fa = GlobalData.LCAxial[ 10 , ii - 1 , WType - 1] / Ae;
                 fb = Math.Abs(GlobalData.LCMom[10 , ii-1, WType-1]) * 12.0f / Sx;
-                abb3t = (fa / Fa) + (fb / Fb); 
-                abb3max = fb / Ft - fa / Ft;
-                if (abb3max > abb3t)
+                CombRatio = (fa / Fa) + (fb / Fb); 
+                TensRatio = fb / Ft - fa / Ft;
+                if (TensRatio > CombRatio)
                 {
-                    abb3s = abb3max;
+                    GovRatio = TensRatio;
                 }
                 else
                 {
-                    abb3s = abb3t;
+                    GovRatio = CombRatio;
                 }
-                if (abb3s > max)
+                if (GovRatio > max)
                 {
-                    max = abb3s;
+                    max = GovRatio;
                     GlobalData.DesignMom[WType - 1] = GlobalData.LCMom[10, ii-1, WType-1];
                     GlobalData.DesignAxial[WType - 1] = GlobalData.LCAxial[10, ii-1, WType-1];
                     GlobalData.iDesignLoadComb[WType - 1] = ii;

@@ -62,8 +62,8 @@ namespace MasonryWall.Results
             int iDimOffSet, iDir;
             int BegLen, EndLen, Angle;
             bool bTopbar;
-            float[] fDisplaySynN;
-            float[] fDisplayCrack;
+            float[] fDisplayStart;
+            float[] fDisplayEnd;
             string sText;
             GlobalData.RECT rText = new GlobalData.RECT();
 
@@ -481,8 +481,8 @@ namespace MasonryWall.Results
                 Colr = CLR_DLOAD;
 
                 bTopbar = false;
-                fDisplaySynN = new float[GlobalData.sLoadType.Length];
-                fDisplayCrack = new float[GlobalData.sLoadType.Length];
+                fDisplayStart = new float[GlobalData.sLoadType.Length];
+                fDisplayEnd = new float[GlobalData.sLoadType.Length];
                 iNumLoads = 0;
 
                 // Lays the "W" loads out in columns of arrows. A load whose height range overlaps
@@ -498,12 +498,12 @@ namespace MasonryWall.Results
                         {
                             // Index 0 of the range arrays is never filled; comparisons run only
                             // over 1..iNumLoads of the current column.
-                            if (GlobalData.fStart[i] > fDisplaySynN[j] && GlobalData.fEnd[i] < fDisplayCrack[j])
+                            if (GlobalData.fStart[i] > fDisplayStart[j] && GlobalData.fEnd[i] < fDisplayEnd[j])
                             {
                                 bTopbar = true;
                                 break;
                             }
-                            else if (GlobalData.fEnd[i] > fDisplaySynN[j] && GlobalData.fStart[i] < fDisplayCrack[j])
+                            else if (GlobalData.fEnd[i] > fDisplayStart[j] && GlobalData.fStart[i] < fDisplayEnd[j])
                             {
                                 bTopbar = true;
                                 break;
@@ -528,8 +528,8 @@ namespace MasonryWall.Results
                         {
                             iNumLoads = iNumLoads + 1;
                         }
-                        fDisplaySynN[iNumLoads] = GlobalData.fStart[i];
-                        fDisplayCrack[iNumLoads] = GlobalData.fEnd[i];
+                        fDisplayStart[iNumLoads] = GlobalData.fStart[i];
+                        fDisplayEnd[iNumLoads] = GlobalData.fEnd[i];
                         // Maps a height in feet to a drawing y. Heights up to the wall height
                         // scale over the wall, measured up from its base. Heights above it scale
                         // over the parapet, measured up from the top of the wall. With fWallHt 10
