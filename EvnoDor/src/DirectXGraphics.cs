@@ -1013,8 +1013,7 @@ namespace EvnoDor
         {
             Surface offscreenSurface = g_Device.CreateOffscreenPlainSurface(mainPanel.Width - 5, mainPanel.Height - 5, Format.A8R8G8B8, Pool.Scratch);
             offscreenSurface.Dispose();
-            Surface s = g_Device.GetBackBuffer(0, 0, BackBufferType.Mono);
-            return s;
+            return g_Device.GetBackBuffer(0, 0, BackBufferType.Mono);
         }
         //-----------------------------------------------------------------------
         public override void ARC(double x1, double y1, double begang, double incang, double rad, int alpha, int col1, int col2, int col3)

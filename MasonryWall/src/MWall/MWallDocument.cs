@@ -1687,7 +1687,6 @@ namespace MasonryWall.MWall
         public float ComputeSds(string sSiteClass, float fSs)
         {
             float Fa = 0;
-            float Sds = 0;
 
             try
             {
@@ -1774,8 +1773,7 @@ namespace MasonryWall.MWall
             catch (Exception)
             { throw; }
 
-            Sds = 2 * Fa * fSs / 3;
-            return Sds;
+            return 2 * Fa * fSs / 3;
         }
 
         /// <summary>

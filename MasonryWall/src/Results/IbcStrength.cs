@@ -1476,7 +1476,6 @@ namespace MasonryWall.Results
         /// </summary>
         private int FindAreaStl()
         {
-            int returnValue = 0;
             do
             {
                 // A deselected combination returns 0 without touching the design values.
@@ -1515,13 +1514,11 @@ namespace MasonryWall.Results
                             {
                                 if (H_1 / t_1 > 30f)
                                 {
-                                    returnValue = 6;
-                                    return returnValue;
+                                    return 6;
                                 }
                                 else
                                 {
-                                    returnValue = 7;
-                                    return returnValue;
+                                    return 7;
                                 }
                             }
                             else
@@ -1592,8 +1589,7 @@ namespace MasonryWall.Results
                         iBarN_1 = iBarN_1 - 1;
                         if (iBarN_1 == 0)
                         {
-                            returnValue = 2;
-                            return returnValue;
+                            return 2;
                         }
                     }
                     else
@@ -1610,8 +1606,7 @@ namespace MasonryWall.Results
                             }
                             else
                             {
-                                returnValue = 2;
-                                return returnValue;
+                                return 2;
                             }
                         }
                     }
