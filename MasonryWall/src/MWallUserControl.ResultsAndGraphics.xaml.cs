@@ -230,7 +230,7 @@ namespace MasonryWall
                             GetInfo(cc_DLSeismic, 0, ref plotwall_obj.WType, ref GlobalData.bReinfWall,
                                 ref plotwall_obj.iLoadCase, ref plotwall_obj.iBarN);
                             MasonryWall.Results.Solve.Instance.ShowSummaryResults(plotwall_obj.WType, ref GlobalData.bReinfWall, ref iRebarN);
-                            csSummary.SetSummary_Dimemsion(winFHSummDimension);
+                            csSummary.SetSummary_Dimension(winFHSummDimension);
                             csSummary.SetSummary_Analysis(winFHSummAnalysis);
                             csSummary.SetDesign(winFHSummDesign);
                             setSize(winFHSummDimension);

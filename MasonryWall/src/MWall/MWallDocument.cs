@@ -717,7 +717,7 @@ namespace MasonryWall.MWall
                     return;
                 }
 
-                using (StreamReader fp = new StreamReader(GlobalData._MWallDocument.DataPath.ToString()))
+                using (StreamReader fp = new StreamReader(GlobalData._MWallDocument.DataPath))
                 {
                     int dd = 0;
                     int i = 0;

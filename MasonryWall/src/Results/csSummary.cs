@@ -23,7 +23,7 @@ namespace MasonryWall.Results
         /// Each call removes the SelectionChanged and CellPainting handlers before adding them, so
         /// each runs once per event however often the grid is rebuilt.
         /// </summary>
-        public static void SetSummary_Dimemsion(WindowsFormsHost winf)
+        public static void SetSummary_Dimension(WindowsFormsHost winf)
         {
             int iRowCnt = 0;
             int iRow = 0;
