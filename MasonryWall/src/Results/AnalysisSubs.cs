@@ -1449,7 +1449,7 @@ namespace MasonryWall.Results
                 // Example: M 10, H 10, fY2 6 give 5 at s 5 and -3 at s 7.
                 Temp2 = Convert.ToSingle(fUpdated1 * SpotLoc / GlobalData.fWallHt);
                 Temp3 = Convert.ToSingle(fUpdated2 * SpotLoc / GlobalData.fWallHt);
-                if (Convert.ToSingle(SpotLoc) < Convert.ToSingle(GlobalData.fY2))
+                if (Convert.ToSingle(SpotLoc) < GlobalData.fY2)
                 {
                     Temp4 = Convert.ToSingle(fUpdated3 * SpotLoc / GlobalData.fWallHt);
                     Temp5 = Convert.ToSingle(fUpdated4 * SpotLoc / GlobalData.fWallHt);
@@ -1464,7 +1464,7 @@ namespace MasonryWall.Results
                 // moment is subtracted. In this block fDLMom holds the distance to fX2 and fLLMom
                 // the fluid load above the point.
                 fEFPReaction = fEFPLoad * GlobalData.fX2 / 3 / GlobalData.fWallHt;
-                if (Convert.ToSingle(SpotLoc) <= Convert.ToSingle(GlobalData.fX2))
+                if (Convert.ToSingle(SpotLoc) <= GlobalData.fX2)
                 {
                     fDLMom = Convert.ToSingle(GlobalData.fX2 - SpotLoc);
                     fLLMom = GlobalData.fEFP * GlobalData.fWallWidth * fDLMom * fDLMom / 2f / 12f;
