@@ -124,7 +124,7 @@ namespace MasonryWall.GUI
                 ContentPresenter c = (ContentPresenter)b.Child;
                 DataTemplate d1 = this.grpParapetReinforcing.HeaderTemplate;
                 TextBlock e = (TextBlock)d1.FindName("blkParapetReinforcing", c);
-                e.Foreground = (Brush)Brushes.Gray;
+                e.Foreground = Brushes.Gray;
             }
 
         }
